@@ -2251,6 +2251,7 @@ using UnityScript.Lang;
 /**/	
 /**/	public virtual void Awake()
 /**/	{
+/**/		StartCoroutine(Main());	// Unity starts no Main in a C# script
 /**/	}
 /**/	
 /**/	public virtual void Start() { Init(); }

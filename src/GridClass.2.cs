@@ -285,6 +285,9 @@ public partial class GridClass : MonoBehaviour {
 		InitFeatures();
 		doAutoNotes = false;
 		doErrorDetection = false;
+		InitGame();
+		InitMotion();
+		RefreshLicenseInfo();
 	}
 	
 	public virtual void GenerateGrid(int n) {

@@ -404,14 +404,14 @@ public virtual void GenerateFacetGroupPatterns()
 	 	        
 	 	        // This copies row 1's slopes into row 2. With nSqrt 3, facetSlope[4] takes
 	 	        // facetSlope[1], [5] takes [2], and [6] takes [3].
-	 	        for (r=(nSqrt+1) ; r <= (nSqrt*2) ; r++)
+	 	        for (r=(int)(nSqrt+1) ; r <= (nSqrt*2) ; r++)
 	 	        {
-	 	        	facetSlope[r]= facetSlope[r-nSqrt];
+	 	        	facetSlope[r]= facetSlope[(int)(r-nSqrt)];
 	 	        }
 		    }
 		    else
 		    {
-	 	        for (r=(nSqrt+1) ; r <= (nSqrt*2) ; r++)
+	 	        for (r=(int)(nSqrt+1) ; r <= (nSqrt*2) ; r++)
 	 	        {
 	 	        	facetSlope[r]= Random.Range(0, 2);	// sets up or down randomly individually
 	 	        }
@@ -422,9 +422,9 @@ public virtual void GenerateFacetGroupPatterns()
 	 		    shareFace1FacetRowPattern1_3 = true;
 	 	        shareFace1FacetRow1Selected = true;
 	 	        
-	 	        for (r=((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
+	 	        for (r=(int)((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
 	 	        {
-	 	        	facetSlope[r]= facetSlope[r-(nSqrt*2)];
+	 	        	facetSlope[r]= facetSlope[(int)(r-(nSqrt*2))];
 	 	        }	 	        
 		    }
 		    randomDir = Random.Range(0, 2);   // 50% chance of true
@@ -436,16 +436,16 @@ public virtual void GenerateFacetGroupPatterns()
 		    	shareFace1FacetRowPattern2_3 = true;
 		    	shareFace1FacetRow1Selected = true;
 			    
-			    for (r=((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
+			    for (r=(int)((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
 			    {
 			    	// The offset is one row back: with nSqrt 3, facetSlope[7] copies
 			    	// facetSlope[4].
-			    	facetSlope[r] = facetSlope[(r-nSqrt)];
+			    	facetSlope[r] = facetSlope[(int)(r-nSqrt)];
 			    }
 		    }
 		    else
 		    {
-			    for (r=((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
+			    for (r=(int)((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
 			    {
 	 	        	facetSlope[r]= Random.Range(0, 2);	// sets up or down randomly individually
 			    }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 
 [System.Serializable]
-public class GridClass:MonoBehaviour
+public partial class GridClass:MonoBehaviour
 {
 	/// <summary>
 	/// Unity does not serialize static fields, so none of the static values in this class appear in
