@@ -2414,6 +2414,9 @@ using UnityScript.Lang;
 /**/			{
 /**/				mainMenuWindowRectH -= buttonH * 2;	// Web player edition has 2 less buttons
 /**/				mainMenuWindowRect = new Rect(mainMenuWindowRectX, mainMenuWindowRectY, mainMenuWindowRectW, mainMenuWindowRectH);
+/**/				gameMenuMoreRectY -= buttonH * 1;	// Move remaining buttons up:
+/**/				gameMenuRateRectY -= buttonH * 1; // Register
+/**/				gameMenuAboutRectY -= buttonH * 1;	// More, Rate, About
 /**/				playWindowButtonCount -= 2;
 /**/				playWindowH = windowHeaderH + playWindowButtonCount*buttonH + buttonB*2;
 /**/				playWindowRect = new Rect(playWindowX, playWindowY, playWindowW, playWindowH);
@@ -2492,6 +2495,7 @@ using UnityScript.Lang;
 /**/	/******** Accomplish all computergui based user inputs ********/
 /**/	public virtual void InputGUI()
 /**/	{
+/**/		System.Array.Clear(guiRectsVisible, 0, guiRectsVisible.Length);	// Only the rects drawn this frame block the grid
 /**/		InputMainMenu();
 /**/		if (gridClass.features[gridClass.FEATUREFPS])
 /**/		if (doShowFrameRate)
