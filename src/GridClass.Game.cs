@@ -227,10 +227,7 @@ public partial class GridClass : MonoBehaviour {
 	/// </summary>
 	public virtual void SaveGame(GridClass aGridClass, GUIClass aGUIClass) {
 		savedGame = new SavedGame(aGridClass, aGUIClass);
-		if (savedGame.WriteSavedGame())
-			Debug.Log("Grid.SaveGame: game saved");
-		else
-			Debug.LogError("Grid.SaveGame: game not saved");
+		savedGame.WriteSavedGame();
 	}
 
 	/// <summary>
@@ -239,11 +236,7 @@ public partial class GridClass : MonoBehaviour {
 	/// </summary>
 	public virtual void LoadGame(GridClass aGridClass, GUIClass aGUIClass) {
 		savedGame = new SavedGame(aGUIClass);
-		if (savedGame.ReadSavedGame()) {
+		if (savedGame.ReadSavedGame())
 			savedGame.ResumeGame(aGridClass, aGUIClass);
-			Debug.Log("Grid.LoadGame: game loaded");
-		}
-		else
-			Debug.LogWarning("Grid.LoadGame: no game loaded");
 	}
 }

@@ -113,7 +113,6 @@ namespace Tests
 			Assert.Equal(puzzle, Puzzle());
 			string log = Log(s);
 			Assert.Contains("Saved game file not found!", log);
-			Assert.Contains("Grid.LoadGame: no game loaded", log);
 			Assert.False(new SavedGame(s.Gui).ReadSavedGame());
 		}
 
