@@ -9,7 +9,6 @@ public class CubeClass : MonoBehaviour
 {
 	static	public	int					n;
 	static	public	int					INPUT_MANUAL = 1;
-	static	public	int					INPUT_AUTO = 2;
 
 	// WHERE IT IS
 	public				int					face;
@@ -104,10 +103,6 @@ public class CubeClass : MonoBehaviour
 		CubeClass neighbour = null;
 
 		if (!initialized) Init();
-		if (num < 0 || num > n) {
-			Debug.LogWarning("Cube.SetNumber: " + name + ": " + num + " is not a number from 0 to " + n);
-			return;
-		}
 		if (isClue && num != 0 && !GridClass.isClueSetting)
 			return;
 
