@@ -549,6 +549,11 @@ public partial class GridClass : MonoBehaviour {
 				while (!gnkTry) {
 					cc = GridArray[face, level, slice];
 					co = cc.gameObject;
+					// Every key was tried here: the cell clears its tries and the caller steps back.
+					if (System.Array.IndexOf(cc.tried, 0, 1) < 0) {
+						System.Array.Clear(cc.tried, 0, cc.tried.Length);
+						return false;
+					}
 					numberKey = Random.Range(1, n+1);
 					// tried[k] == 0 means key k has not yet been tried at this cell. A rejected or
 					// accepted key is marked by storing the key itself in its slot.
@@ -620,6 +625,8 @@ public partial class GridClass : MonoBehaviour {
 			}
 			else {
 				foundNumberKey = false;
+				foundNumberKeyFace = false;	// draw another key here
+				gnkTry = false;
 				Debug.Log ("Recursive Grid.GeneratePuzzleRecursive(" + f + ", " + l + ", " + s + ") FAILED");
 			}
 		}
