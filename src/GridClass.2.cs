@@ -612,12 +612,17 @@ public partial class GridClass : MonoBehaviour {
 			// Moves to the next cell in fill order: slice first, then level, then face.
 			if (slice < n)
 				s = slice+1;
-			else if (level < n)
+			else if (level < n) {
 				l = level+1;
-			else if (face < n)
+				s = 1;
+			}
+			else if (face < n) {
 				f = face+1;
+				l = 1;
+				s = 1;
+			}
 			else
-				return false;
+				return true;	// the last cell has its key
 			
 			if (GeneratePuzzleRecursive(f,l,s)) {
 				foundNumberKey = true;
