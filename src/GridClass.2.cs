@@ -539,7 +539,7 @@ public partial class GridClass : MonoBehaviour {
 		for (f = 0; f <= n; f++) 
 			tryOrder[f] = 0;
 		
-		if (seed != 0)
+		if (seed != 0 && face == 1 && level == 1 && slice == 1)	// once, at the first cell of the fill
 			Random.seed = seed;
 		
 		Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ")");
