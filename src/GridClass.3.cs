@@ -612,7 +612,7 @@ public partial class GridClass: MonoBehaviour {
 					{
  						if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
 						else left[k]=0;
-						if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+						if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 						if (cubeClass.prob[k] == 1) undetermined = false;
 					}
 				}
@@ -630,7 +630,7 @@ public partial class GridClass: MonoBehaviour {
 						{
  							if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
 							else left[k]=0;
-							if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+							if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 							if (cubeClass.prob[k] == 1) undetermined = false;
 						}
 					}
@@ -647,8 +647,9 @@ public partial class GridClass: MonoBehaviour {
 						else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 						if (cubeClass.prob[k] > 0)
 						{
-							left[k]=1.0f/totalLeftSet[k];
-							if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+							if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
+							else left[k]=0;
+							if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 							if (cubeClass.prob[k] == 1) undetermined = false;
 						}
 					}
@@ -666,8 +667,9 @@ public partial class GridClass: MonoBehaviour {
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
 							{
-								left[k]=1.0f/totalLeftSet[k];
-								if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+								if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
+								else left[k]=0;
+								if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 								if (cubeClass.prob[k] == 1) undetermined = false;
 							}
 						}
@@ -685,8 +687,9 @@ public partial class GridClass: MonoBehaviour {
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
 							{
-								left[k]=1.0f/totalLeftSet[k];
-								if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+								if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
+								else left[k]=0;
+								if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 								if (cubeClass.prob[k] == 1) undetermined = false;
 							}
 						}
@@ -704,8 +707,9 @@ public partial class GridClass: MonoBehaviour {
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
 							{
-								left[k]=1.0f/totalLeftSet[k];
-								if (left[k] > cubeClass.prob[(int)left[k]]) cubeClass.prob[k]=left[k];
+								if (totalLeftSet[k] > 0) left[k]=1.0f/totalLeftSet[k];
+								else left[k]=0;
+								if (left[k] > cubeClass.prob[k]) cubeClass.prob[k]=left[k];
 								if (cubeClass.prob[k] == 1) undetermined = false;
 							}
 						}
