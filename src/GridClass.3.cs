@@ -675,6 +675,7 @@ public partial class GridClass: MonoBehaviour {
 						}
 					}
 				}
+				totalLeftSet[k] = 0;
 				if (undetermined)
 				{
 					for (i = minFF[faceFacet]; i<= maxFF[faceFacet]; i++)//face facet loop
@@ -695,6 +696,7 @@ public partial class GridClass: MonoBehaviour {
 						}
 					}
 				}
+				totalLeftSet[k] = 0;
 				if (undetermined)
 				{
 					for (i = minFF[faceFacet]; i<= maxFF[faceFacet]; i++)//face facet loop
