@@ -430,8 +430,8 @@ public virtual void GenerateFacetGroupPatterns()
 		    randomDir = Random.Range(0, 2);   // 50% chance of true
 
 		    // Rows 1=2 and 1=3 imply 2=3, so this case is forced as well as being picked by a coin
-		    // flip.
-		    if ((shareFace1FacetRowPattern1_2 && shareFace1FacetRowPattern1_3) || randomDir > 0)
+		    // flip. With 1=3 alone the flip is not taken, as row 3 already holds row 1.
+		    if ((shareFace1FacetRowPattern1_2 && shareFace1FacetRowPattern1_3) || (randomDir > 0 && !shareFace1FacetRowPattern1_3))
 		    {
 		    	shareFace1FacetRowPattern2_3 = true;
 		    	shareFace1FacetRow1Selected = true;
@@ -443,7 +443,7 @@ public virtual void GenerateFacetGroupPatterns()
 			    	facetSlope[r] = facetSlope[(int)(r-nSqrt)];
 			    }
 		    }
-		    else
+		    else if (!shareFace1FacetRowPattern1_3)	// rows copied from row 1 above stay
 		    {
 			    for (r=(int)((nSqrt*2)+1) ; r <= (nSqrt*3) ; r++)
 			    {
