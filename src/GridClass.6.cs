@@ -61,7 +61,7 @@ public partial class GridClass : MonoBehaviour {
 					previousTouch2FingerAngle = 0.0f;
 					previousTouch2FingerSqrMag = 0.0f;
 				}
-			} else if (touchCount == previousTouchCount &&  touch.phase == TouchPhase.Moved) {
+			} else if (touchCount == previousTouchCount && (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)) {	// a still first finger while another moves
 				
 				if (this.debugDoTouch)
 					Debug.Log( "Grid.DoTouch: Processing " + touchCount + " finger touch" );

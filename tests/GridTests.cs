@@ -204,6 +204,10 @@ namespace Tests
 			Gesture(s, new[] { c - new Vector2(50, 0), c + new Vector2(50, 0) }, new[] { new Vector2(-4, 0), new Vector2(4, 0) });
 			Assert.True(Distance(s) < distance - 1, "a spread brings the grid nearer");
 			Assert.Equal(before, grid.rotation);
+
+			distance = Distance(s);
+			Gesture(s, new[] { c - new Vector2(50, 0), c + new Vector2(50, 0) }, new[] { Vector2.zero, new Vector2(8, 0) });
+			Assert.True(Distance(s) < distance - 1, "the first finger still, the second spreads");
 		}
 
 		// ------------------------------------------------------------------ licence
@@ -429,14 +433,14 @@ namespace Tests
 			return string.Join(" ", Enumerable.Range(1, count).Select(i => g.shuffle[i].shuffleType + ":" + g.shuffle[i].valA + "," + g.shuffle[i].valB));
 		}
 
-		/// <summary>Fingers down at start, then moved by step each frame for three frames, then lifted.</summary>
+		/// <summary>Fingers down at start, then moved by step each frame for three frames (a zero step is a still finger), then lifted.</summary>
 		static void Gesture(Session s, Vector2[] start, Vector2[] step)
 		{
 			Input.SetTouches(start.Select((p, i) => new Touch { fingerId = i, position = p, phase = TouchPhase.Began }).ToArray());
 			s.Frames(1);
 			for (int frame = 1; frame <= 3; frame++)
 			{
-				Input.SetTouches(start.Select((p, i) => new Touch { fingerId = i, position = p + step[i] * frame, deltaPosition = step[i], phase = TouchPhase.Moved }).ToArray());
+				Input.SetTouches(start.Select((p, i) => new Touch { fingerId = i, position = p + step[i] * frame, deltaPosition = step[i], phase = step[i] == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved }).ToArray());
 				s.Frames(1);
 			}
 			Input.SetTouches(start.Select((p, i) => new Touch { fingerId = i, position = p + step[i] * 3, phase = TouchPhase.Ended }).ToArray());
