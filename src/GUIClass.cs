@@ -1724,11 +1724,10 @@ using UnityScript.Lang;
 /**/		int regionY = 20;
 /**/		int regionDeltaY = 0;
 /**/		shortcutsWindowRectH = 165;
-/**/		if (gridClass.features[gridClass.FEATURETIMER] && showTimer)
-/**/		{
+/**/		if (gridClass.features[gridClass.FEATURETIMER])
 /**/			ShowTimer();
+/**/		if (gridClass.features[gridClass.FEATURETIMER] && showTimer)
 /**/			regionDeltaY += regionHeight + regionHeight/2;
-/**/		}
 /**/		else
 /**/			shortcutsWindowRectH = 105;
 /**/		if (gridClass.features[gridClass.FEATUREFULLSCREEN])
@@ -1764,21 +1763,21 @@ using UnityScript.Lang;
 /**/		int minutes = 0;
 /**/		int seconds = 0;
 /**/		float remainTime = 0;
+/**/		if (!timerPause)	// The game time runs on while the timer is hidden
+/**/		{
+/**/			guiTime = Time.time - startTime - pauseTime;
+/**/			if (debugTimer)
+/**/				guiTime = debugTimeSeconds;	// Faked out when true
+/**/			remainTime = guiTime;
+/**/			hours = (int)(guiTime/3600);
+/**/			remainTime = guiTime - hours*3600;
+/**/			minutes = (int)(remainTime/60);
+/**/			remainTime -= minutes*60;
+/**/			seconds = (int)(remainTime%60);
+/**/			textTime = String.Format ("{0:00}:{1:00}:{2:00}",hours,minutes,seconds);
+/**/		}
 /**/		if (showTimer)
 /**/		{
-/**/			if (!timerPause)
-/**/			{
-/**/				guiTime = Time.time - startTime - pauseTime;
-/**/				if (debugTimer)
-/**/					guiTime = debugTimeSeconds;	// Faked out when true
-/**/				remainTime = guiTime;
-/**/				hours = (int)(guiTime/3600);
-/**/				remainTime = guiTime - hours*3600;
-/**/				minutes = (int)(remainTime/60);
-/**/				remainTime -= minutes*60;
-/**/				seconds = (int)(remainTime%60);
-/**/				textTime = String.Format ("{0:00}:{1:00}:{2:00}",hours,minutes,seconds);
-/**/			}
 /**/			timerLabelRect = new Rect (regionX + regionWidth/4, regionY + regionDeltaY, regionWidth, regionHeight);
 /**/			GUI.Label(timerLabelRect, textTime);
 /**/			SetGUIRectVisibility(GUIRECTTIMERLABEL, timerLabelRect, true);

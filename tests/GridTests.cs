@@ -142,6 +142,7 @@ namespace Tests
 		public void Job14_AutosaveWritesItsFileAfterAMinuteOfPlay()
 		{
 			Session s = Play.Easy();
+			s.Run(Menu); s.Run("click Settings"); s.Run("click Hide Timer");	// the game time runs on unseen
 			s.Run("wait 55");
 			Assert.Empty(Directory.GetFiles(s.DataPath, "AutoSave*.RS3D"));
 			s.Run("wait 10");
