@@ -2166,6 +2166,7 @@ using UnityScript.Lang;
 /**/			doGame = true;
 /**/			doShowMenu = false;
 /**/			startTime = Time.time;
+/**/			autoSaveTime = 0;	// No save yet in this game
 /**/			pauseStartTime = 0;
 /**/			pauseEndTime = 0;
 /**/			pauseTime = 0;
@@ -2190,6 +2191,7 @@ using UnityScript.Lang;
 /**/			startTime = Time.time;
 /**/			if (gameLaunch == GridClass.GAMERESUME)
 /**/				startTime -= saveGameTime;
+/**/			autoSaveTime = Time.time - startTime;	// Last saved at 0, or at the loaded game's time
 /**/			pauseStartTime = 0;
 /**/			pauseEndTime = 0;
 /**/			pauseTime = 0;

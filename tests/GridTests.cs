@@ -146,6 +146,11 @@ namespace Tests
 			s.Run("wait 55");
 			Assert.Empty(Directory.GetFiles(s.DataPath, "AutoSave*.RS3D"));
 			s.Run("wait 10");
+			string autoSave = Assert.Single(Directory.GetFiles(s.DataPath, "AutoSave*.RS3D"));
+
+			File.Delete(autoSave);
+			s.Run(Menu); s.Run("click Play Game"); s.Run("click Easy Game");	// another game: its own first minute
+			s.Run("wait 65");
 			Assert.Single(Directory.GetFiles(s.DataPath, "AutoSave*.RS3D"));
 		}
 
