@@ -191,6 +191,7 @@ namespace Tests
 			Assert.Contains("button \"Resume\"", s.Run("click Pause"));
 			Assert.DoesNotContain("Game Paused", s.Run("click Resume"));
 			Assert.False(GridClass.gamePaused);
+			Assert.False(GUIClass.Contains(new Vector2(Screen.width / 2f, Screen.height / 2f)), "the closed pause window still covers the view");
 			Assert.Equal("00:00:03", Timer(s.Run("wait 1")));
 		}
 
