@@ -344,6 +344,7 @@ public class SavedGame
         catch (System.Exception e)
         {
             Debug.LogError("SavedGame.WriteSavedGame: " + e.ToString());
+            if (file_out != null) file_out.Close();
             success = false;
         }
 
@@ -528,14 +529,14 @@ public class SavedGame
                     }
                 }
             }
-            // Close is skipped if parsing throws partway, and by then faces already read have been
-            // overwritten.
+            // If parsing throws partway, the faces already read have been overwritten.
             file_in.Close();
         }
 
         catch (System.Exception e)
         {
             Debug.LogError("SavedGame.ReadSavedGame: " + e.ToString());
+            if (file_in != null) file_in.Close();
             success = false;
         }
 
