@@ -496,7 +496,7 @@ public partial class GridClass : MonoBehaviour
                     A1 = (int)(A0 + nSqrt - 1);
                     B0 = (int)(nSqrt * (C - 1) + 1);
                     B1 = (int)(B0 + nSqrt - 1);
-                    if (C == B) { if (A0 == 1 || A0 == 4) { C = (int)(A0 + nSqrt); } else { C = 1; } }
+                    if (C == B) { if (A0 == 1 || A0 == 4) { B0 = (int)(A0 + nSqrt); } else { B0 = 1; } }
                     // Turns a group index into the group's first line. With nSqrt = 3, groups 1,
                     // 2, 3 start at 1, 4, 7.
                     B = A0;
@@ -507,7 +507,7 @@ public partial class GridClass : MonoBehaviour
                     A1 = (int)(A0 + nSqrt - 1);
                     B0 = (int)(nSqrt * (C - 1) + 1);
                     B1 = (int)(B0 + nSqrt - 1);
-                    if (C == B) { if (A0 == 1 || A0 == 4) { C = (int)(A0 + nSqrt); } else { C = 1; } }
+                    if (C == B) { if (A0 == 1 || A0 == 4) { B0 = (int)(A0 + nSqrt); } else { B0 = 1; } }
                     B = A0;
                     C = B0;
                     break;
@@ -516,7 +516,7 @@ public partial class GridClass : MonoBehaviour
                     A1 = (int)(A0 + nSqrt - 1);
                     B0 = (int)(nSqrt * (C - 1) + 1);
                     B1 = (int)(B0 + nSqrt - 1);
-                    if (C == B) { if (A0 == 1 || A0 == 4) { C = (int)(A0 + nSqrt); } else { C = 1; } }
+                    if (C == B) { if (A0 == 1 || A0 == 4) { B0 = (int)(A0 + nSqrt); } else { B0 = 1; } }
                     B = A0;
                     C = B0;
                     break;
