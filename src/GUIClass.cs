@@ -1538,6 +1538,8 @@ using UnityScript.Lang;
 /**/				j++;
 /**/			}
 /**/		}
+/**/		if (listStyle != null)
+/**/			Destroy(listStyle.hover.background);	// The last list's hover texture is replaced below
 /**/		listStyle = new GUIStyle();
 /**/		listStyle.normal.textColor = Color.white;
 /**/		Texture2D tex = new Texture2D(2, 2);
