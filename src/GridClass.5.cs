@@ -500,8 +500,8 @@ public virtual void GenerateFacetGroupPatterns()
 		 	shareFace4FacetRow1Selected = false;
 		 	
 		 	// With exactly one matching row pair, that pair is always taken. With all three
-		 	// matching, each pair is a coin flip. With none, face 4 shares no row pattern.
-		 	while (!shareFace4FacetRow1Selected && facetSlopesSharedCount > 0)
+		 	// matching, each pair is a coin flip. Face 1's rows always leave at least one pair matching.
+		 	while (!shareFace4FacetRow1Selected)
 		 	{
 		 		randomDir = Random.Range(0, 2);   // 50% chance of true
 		 		//if face1 row1-2 matches 
@@ -559,7 +559,7 @@ public virtual void GenerateFacetGroupPatterns()
 		{
 			
 		 	shareFace7FacetRow1Selected = false;
-		 	while (!shareFace7FacetRow1Selected && facetSlopesSharedCount > 0)
+		 	while (!shareFace7FacetRow1Selected)
 		 	{
 		 		randomDir = Random.Range(0, 2);   // 50% chance of true
 		 		//if face1 row1-2 matches 
