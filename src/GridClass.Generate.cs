@@ -24,7 +24,7 @@ public partial class GridClass: MonoBehaviour {
 		GameObject compObj = null;
 		
 		bool isUnique = false;
-		bool noGroundedChoices = false;
+		bool isFitting = false;
 		bool isFinished = false;
 		
 		int randNumber = 0;
@@ -47,7 +47,7 @@ public partial class GridClass: MonoBehaviour {
 		cubeClass = GridArray[face, level, slice];
 		gameObj = cubeClass.gameObject;
 		Debug.Log("Grid.GeneratePuzzleCube(" + face + ", " + level + ", " + slice + ")");
-		while (!isFinished && !noGroundedChoices) {
+		while (!isFinished && !isFitting) {
 			
 			while (!isFinished && !isUnique){
 				
@@ -60,9 +60,9 @@ public partial class GridClass: MonoBehaviour {
 				{
 					cubeClass.tried[randNumber] = randNumber;
 					isUnique = true;
-					// noGroundedChoices also means the candidate still passes. Each check below
+					// isFitting stays true while the candidate passes. Each check below
 					// clears it on a clash so the outer loop draws again.
-					noGroundedChoices = true;
+					isFitting = true;
 					Debug.Log("Grid.GeneratePuzzleCube(" + face + ", " + level + ", " + slice + ") try: " + randNumber);
 							
 				}
@@ -100,13 +100,13 @@ public partial class GridClass: MonoBehaviour {
 						{
 							cubeClass.tried[randNumber] = randNumber;
 							isUnique = false;
-							noGroundedChoices = false;
+							isFitting = false;
 							Debug.Log("Grid.GeneratePuzzleCube: Not unique on slice " + u);
 							break;
 						}
 	
 					}
-					if (noGroundedChoices)//in the running
+					if (isFitting)//in the running
 					{
 						for (u = 1; u <= n; u++)
 						{
@@ -116,14 +116,14 @@ public partial class GridClass: MonoBehaviour {
 							{
 								cubeClass.tried[randNumber] = randNumber;
 								isUnique = false;
-								noGroundedChoices = false;
+								isFitting = false;
 								Debug.Log("Grid.GeneratePuzzleCube: Not unique on level " + u);
 								break;
 							}
 						
 						}
 					}
-					if (noGroundedChoices)
+					if (isFitting)
 					{
 						for (u = 1; u <= n; u++)
 						{
@@ -133,14 +133,14 @@ public partial class GridClass: MonoBehaviour {
 							{
 								cubeClass.tried[randNumber] = randNumber;
 								isUnique = false;
-								noGroundedChoices = false;
+								isFitting = false;
 								Debug.Log("Grid.GeneratePuzzleCube: Not unique on face " + u);
 								break;
 							}
 						
 						}
 					}
-					if (noGroundedChoices)//3D is okay so far
+					if (isFitting)//3D is okay so far
 					{
 						for (i = minFL[levelFacet]; i<= maxFL[levelFacet];i++)//level facet loop
 						{
@@ -152,16 +152,16 @@ public partial class GridClass: MonoBehaviour {
 								{
 									cubeClass.tried[randNumber] = randNumber;
 									isUnique = false;
-									noGroundedChoices = false;
+									isFitting = false;
 									Debug.Log("Grid.GeneratePuzzleCube: Not unique on face facet at " + i + ", " + j);
 									break;
 								}
 							
 							}
-							if (!noGroundedChoices) break;
+							if (!isFitting) break;
 						}
 					}
-					if (noGroundedChoices)
+					if (isFitting)
 					{
 						for (i =minFF[faceFacet]; i<= maxFF[faceFacet]; i++)//face facet loop
 						{
@@ -173,16 +173,16 @@ public partial class GridClass: MonoBehaviour {
 								{
 									cubeClass.tried[randNumber] = randNumber;
 									isUnique = false;
-									noGroundedChoices = false;
+									isFitting = false;
 									Debug.Log("Grid.GeneratePuzzleCube: Not unique on level facet at " + i + ", " + j);
 									break;
 								}
 							
 							}
-							if (!noGroundedChoices) break;
+							if (!isFitting) break;
 						}
 					}
-					if (noGroundedChoices)
+					if (isFitting)
 					{
 						for (i =minFF[faceFacet]; i<= maxFF[faceFacet]; i++)//face facet loop
 						{
@@ -194,17 +194,17 @@ public partial class GridClass: MonoBehaviour {
 								{
 									cubeClass.tried[randNumber] = randNumber;
 									isUnique = false;
-									noGroundedChoices = false;
+									isFitting = false;
 									Debug.Log("Grid.GeneratePuzzleCube: Not unique on slice facet at " + i + ", " + j);
 									break;
 								}
 							
 							}
-							if (!noGroundedChoices) break;
+							if (!isFitting) break;
 						}
 					}
 					//Facet groups
-					if (noGroundedChoices && juggleFacetGroupPatterns)
+					if (isFitting && juggleFacetGroupPatterns)
 						if (face == 4 || face == 7)
 						{
 							// faceGroup and sliceGroup are the 1-based, 3-wide blocks that hold
@@ -296,14 +296,14 @@ public partial class GridClass: MonoBehaviour {
 									{
 										cubeClass.tried[randNumber] = randNumber;
 										isUnique = false;
-										noGroundedChoices = false;
+										isFitting = false;
 										Debug.Log("Grid.GeneratePuzzleCube: Not unique on face " + i + " facet group at "+ gy + ", "  + gz);
 										break;
 									}
 								}
 							}
 						}
-					if (noGroundedChoices) cubeClass.tried[0] = randNumber;
+					if (isFitting) cubeClass.tried[0] = randNumber;
 				}//randNumber was unique
 			
 			}//not finished o looping all numbers
@@ -312,7 +312,7 @@ public partial class GridClass: MonoBehaviour {
 		
 		// A one-hot prob[] lets GeneratePuzzleCubeProbabilities treat this cell as fixed and
 		// exclude its number from the cells around it.
-		if (noGroundedChoices)
+		if (isFitting)
 		{
 			cubeClass.numberKey = randNumber;
 			cubeClass.isDetermined = true;
@@ -335,7 +335,7 @@ public partial class GridClass: MonoBehaviour {
 			Debug.Log("Grid.GeneratePuzzleCube(" + face + ", " + level + ", " + slice + ") try: " + randNumber + " FAILED");
 			cubeClass.SetNumber(0);
 		}
-		return noGroundedChoices;
+		return isFitting;
 		}	
 
 	
