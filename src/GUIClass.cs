@@ -1008,8 +1008,8 @@ using UnityScript.Lang;
 /**/		String win = null;
 /**/		GUIStyle richTextStyle = null;
 /**/		Rect richTextRect;
-/**/		String loggedMode = null;
-/**/		String autoMode = null;
+/**/		String autoNotesMode = null;
+/**/		String errorDetectionMode = null;
 /**/		String noNotesText = null;
 /**/		String noErrorsText = null;
 /**/		String clipboardText = null;
@@ -1020,22 +1020,22 @@ using UnityScript.Lang;
 /**/		richTextRect = new Rect((float)(winImage.width * 1 / 8), (float)(winImage.height * 3 / 5 - 5), (float)(winImage.width * 3 / 4), (float)(winImage.height / 5));
 /**/		if (GridClass.usedAutoNotes)
 /**/		{
-/**/			loggedMode = "On";
+/**/			autoNotesMode = "On";
 /**/			noNotesText = string.Empty;
 /**/		}
 /**/		else
 /**/		{
-/**/			loggedMode = "Off";
+/**/			autoNotesMode = "Off";
 /**/			noNotesText = "no ";
 /**/		}
 /**/		if (GridClass.usedErrorDetection)
 /**/		{
-/**/			autoMode = "On";
+/**/			errorDetectionMode = "On";
 /**/			noErrorsText = string.Empty;
 /**/		}
 /**/		else
 /**/		{
-/**/			autoMode = "Off";
+/**/			errorDetectionMode = "Off";
 /**/			noErrorsText = "no ";
 /**/		}
 /**/		win =
@@ -1046,9 +1046,9 @@ using UnityScript.Lang;
 /**/			"\nat Game Level: "+
 /**/			GAMENAME[GAMETYPE]+
 /**/			", with Auto Notes: "	+
-/**/			loggedMode+
+/**/			autoNotesMode+
 /**/			" and Error Detection: "+
-/**/			autoMode+
+/**/			errorDetectionMode+
 /**/			".\n";
 /**/		if (!gridClass.features[gridClass.FEATUREBUILDWEB])
 /**/		win =
