@@ -85,8 +85,8 @@ public class SavedGame
         // Parameters are only slated to be used when operating - when saving a new game (not loading)
         int f, c, sub, n2;
         CubeClass cube = null;
-        int things;     // Count of things (when reconstituting notes)
-        int thingVal;   // A single thing value (that is, a notes or removednotes bit flag)
+        int notes;          // The cell's notes as bit flags
+        int removedNotes;   // The cell's removed auto notes as bit flags
 
         // Init sets n, the fixed arrays and the object references, all of which the copying loop
         // below needs.
@@ -128,17 +128,17 @@ public class SavedGame
                     }
 
                     // Notes and removedNotes are encoded as bit flags. Only one quantity so tidier.
-                    things = 0;
-                    thingVal = 0;
+                    notes = 0;
+                    removedNotes = 0;
                     for (n2 = 1; n2 <= n; n2++)
                     {
                         // Note k is stored as bit k-1, so notes 1, 3 and 4 give 1+4+8 = 13. An int
                         // holds up to 31 usable bits, far more than n needs here.
-                        if (cube.notes[n2] != 0) things += 1 << ( (n2 - 1));    // Bitflag, so use binary multiple
-                        if (cube.customRemovedAutoNotes[n2] != 0) thingVal += 1 << ( (n2 - 1));
+                        if (cube.notes[n2] != 0) notes += 1 << ( (n2 - 1));    // Bitflag, so use binary multiple
+                        if (cube.customRemovedAutoNotes[n2] != 0) removedNotes += 1 << ( (n2 - 1));
                     }
-                    faceNotes[f, (c-1)*n+sub] = things;
-                    faceRemovedNotes[f, (c-1)*n+sub] = thingVal;
+                    faceNotes[f, (c-1)*n+sub] = notes;
+                    faceRemovedNotes[f, (c-1)*n+sub] = removedNotes;
                 }
             }
         }
