@@ -526,7 +526,7 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
 
     CubeClass square = null, neighbour = null;
     GameObject go = null;
-    int postion = 0;
+    int position = 0;
 
     int faceArrayMinF = Mathf.CeilToInt(face/nSqrt);
     int faceArrayMinL = Mathf.CeilToInt(level/nSqrt);
@@ -543,21 +543,21 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
         if (k==slice) continue;
         neighbour = GridArray[face, level, k];
         go = neighbour.gameObject;
-        square.neighbours[postion++] = neighbour;
+        square.neighbours[position++] = neighbour;
     }
 	//level changes
     for (j=1; j<=n; j++) {
         if (j == level) continue;
         neighbour = GridArray[face,j,slice];
         go = neighbour.gameObject;
-        square.neighbours[postion++] = neighbour;
+        square.neighbours[position++] = neighbour;
     }
 	//face changes
     for (i=1; i<=n; i++) {
         if (i == face) continue;
         neighbour = GridArray[i,level,slice];
         go = neighbour.gameObject;
-        square.neighbours[postion++] = neighbour;
+        square.neighbours[position++] = neighbour;
     }
 
 	//not in immediate square neighbourhood
@@ -574,7 +574,7 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
 				     
             neighbour = GridArray[face,j,k];
             go = neighbour.gameObject;
-            square.neighbours[postion++] = neighbour;
+            square.neighbours[position++] = neighbour;
         }
     }
 	//square is level facet 
@@ -585,7 +585,7 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
 				     
             neighbour = GridArray[i,level,k];
             go = neighbour.gameObject;
-            square.neighbours[postion++] = neighbour;
+            square.neighbours[position++] = neighbour;
         }
     }
 	//square is slice facet 
@@ -597,7 +597,7 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
 				     
             neighbour = GridArray[i,j,slice];
             go = neighbour.gameObject;
-            square.neighbours[postion++] = neighbour;
+            square.neighbours[position++] = neighbour;
         }
     }
 

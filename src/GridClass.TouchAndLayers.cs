@@ -48,7 +48,7 @@ public partial class GridClass : MonoBehaviour {
 				if (!GUIClass.Contains( screenPosition ) ) {
 				
 					if (this.debugDoTouch)
-						Debug.Log( "Grid.DoTouch: New touch event at postion " + screenPosition );
+						Debug.Log( "Grid.DoTouch: New touch event at position " + screenPosition );
 					
 					isProcessingTouch = true;
 					MOTIONTYPE = 0;
