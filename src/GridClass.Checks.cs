@@ -528,9 +528,9 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     GameObject go = null;
     int position = 0;
 
-    int faceArrayMinF = Mathf.CeilToInt(face/nSqrt);
-    int faceArrayMinL = Mathf.CeilToInt(level/nSqrt);
-    int faceArrayMinS = Mathf.CeilToInt(slice/nSqrt);
+    int faceArrayFace = Mathf.CeilToInt(face/nSqrt);
+    int faceArrayLevel = Mathf.CeilToInt(level/nSqrt);
+    int faceArraySlice = Mathf.CeilToInt(slice/nSqrt);
 
     square = GridArray[face, level, slice];
     go = square.gameObject;
@@ -566,8 +566,8 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     
 	//square is edge facet 
 	
-	for (j=minFL[faceArrayMinL]; j<=maxFL[faceArrayMinL];j++) {
-        for (k=minFS[faceArrayMinS]; k<=maxFS[faceArrayMinS];k++) {
+	for (j=minFL[faceArrayLevel]; j<=maxFL[faceArrayLevel];j++) {
+        for (k=minFS[faceArraySlice]; k<=maxFS[faceArraySlice];k++) {
             // Cells that share the level or the slice were already added by the line loops, and
             // skipping them keeps the list free of duplicates.
             if (j == level || k == slice) continue;
@@ -579,8 +579,8 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     }
 	//square is level facet 
 	
-    for (i=minFF[faceArrayMinF]; i<=maxFF[faceArrayMinF];i++) {
-        for (k=minFS[faceArrayMinS]; k<=maxFS[faceArrayMinS];k++) {
+    for (i=minFF[faceArrayFace]; i<=maxFF[faceArrayFace];i++) {
+        for (k=minFS[faceArraySlice]; k<=maxFS[faceArraySlice];k++) {
             if (i == face || k == slice) continue;
 				     
             neighbour = GridArray[i,level,k];
@@ -591,8 +591,8 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
 	//square is slice facet 
 	
 
-    for (i=minFF[faceArrayMinF]; i<=maxFF[faceArrayMinF];i++) {
-        for (j=minFL[faceArrayMinL];j<=maxFL[faceArrayMinL];j++) {
+    for (i=minFF[faceArrayFace]; i<=maxFF[faceArrayFace];i++) {
+        for (j=minFL[faceArrayLevel];j<=maxFL[faceArrayLevel];j++) {
             if (i == face || j == level) continue;
 				     
             neighbour = GridArray[i,j,slice];
