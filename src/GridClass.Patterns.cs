@@ -344,9 +344,9 @@ public virtual void GenerateFacetGroupPatterns()
 	bool shareFace7FacetRow1Selected = false;
 	int r;
 	int randomDir;
-	int group1CCW;
-	int group4CCW;
-	int group7CCW;
+	int row1SlopeCode;
+	int row2SlopeCode;
+	int row3SlopeCode;
 
 	// determines pattern(s) by which face will share the facet pattern with another face
 
@@ -458,28 +458,28 @@ public virtual void GenerateFacetGroupPatterns()
 			// each ascending diagonal facets to upper left corner or lower right corner
 	 	
 		
-			group1CCW = facetSlope[1]+10*facetSlope[2]+100*facetSlope[3];
+			row1SlopeCode = facetSlope[1]+10*facetSlope[2]+100*facetSlope[3];
 			// Each row's three slopes are packed as decimal digits, so equal codes mean equal
 			// rows. For example, slopes 1, 0, 1 give 1 + 0 + 100 = 101. The packing stays unique
 			// only while every slope is between 0 and 9.
-			group4CCW = facetSlope[4]+10*facetSlope[5]+100*facetSlope[6];
-			group7CCW = facetSlope[7]+10*facetSlope[8]+100*facetSlope[9];
+			row2SlopeCode = facetSlope[4]+10*facetSlope[5]+100*facetSlope[6];
+			row3SlopeCode = facetSlope[7]+10*facetSlope[8]+100*facetSlope[9];
 
 			// Only the count is reset here, not the three flags. Because equality is transitive,
 			// two matching pairs force the third, so the count can only be 0, 1 or 3.
 			facetSlopesSharedCount = 0;
 
-			if (group1CCW == group4CCW)
+			if (row1SlopeCode == row2SlopeCode)
 			{
 				facetSlopesSharedRow1_2 = true;
 				facetSlopesSharedCount += 1;
 			}
-			if (group1CCW == group7CCW)
+			if (row1SlopeCode == row3SlopeCode)
 			{
 				facetSlopesSharedRow1_3 = true;
 				facetSlopesSharedCount += 1;
 			}
-			if (group4CCW == group7CCW)
+			if (row2SlopeCode == row3SlopeCode)
 			{
 				facetSlopesSharedRow2_3 = true;
 				facetSlopesSharedCount += 1;
