@@ -532,7 +532,7 @@ public partial class GridClass : MonoBehaviour {
 		GameObject cco2 = null;
 		GameObject cco3 = null;
 		bool foundNumberKey = false, foundNumberKeyFace = false;
-		bool gnkTry = false;
+		bool keyDrawn = false;
 		int numberKey = 0;
 		
 		tryOrder = new int[n+1];
@@ -546,7 +546,7 @@ public partial class GridClass : MonoBehaviour {
 		
 		while (!foundNumberKey) {
 			while (!foundNumberKeyFace ) {
-				while (!gnkTry) {
+				while (!keyDrawn) {
 					cc = GridArray[face, level, slice];
 					co = cc.gameObject;
 					// Every key was tried here: the cell clears its tries and the caller steps back.
@@ -558,7 +558,7 @@ public partial class GridClass : MonoBehaviour {
 					// tried[k] == 0 means key k has not yet been tried at this cell. A rejected or
 					// accepted key is marked by storing the key itself in its slot.
 					if (cc.tried[numberKey] == 0) {
-						gnkTry = true;
+						keyDrawn = true;
 						foundNumberKeyFace = true;
 						Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ") try: " + numberKey);
 					}
@@ -571,7 +571,7 @@ public partial class GridClass : MonoBehaviour {
 					cco3 = ccc.gameObject;
 					if (ccc.numberKey == numberKey) {
 						cc.tried[numberKey] = numberKey;
-						gnkTry = false;
+						keyDrawn = false;
 						foundNumberKeyFace = false;
 					}
 				}
@@ -582,7 +582,7 @@ public partial class GridClass : MonoBehaviour {
 						csco = cscco.gameObject;
 						if (cscco.numberKey == numberKey) {
 							cc.tried[numberKey] = numberKey;
-							gnkTry = false;
+							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
 					}
@@ -594,7 +594,7 @@ public partial class GridClass : MonoBehaviour {
 						cco2 = cco.gameObject;
 						if (cco.numberKey == numberKey) {
 							cc.tried[numberKey] = numberKey;
-							gnkTry = false;
+							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
 					}
@@ -631,7 +631,7 @@ public partial class GridClass : MonoBehaviour {
 			else {
 				foundNumberKey = false;
 				foundNumberKeyFace = false;	// draw another key here
-				gnkTry = false;
+				keyDrawn = false;
 				Debug.Log ("Recursive Grid.GeneratePuzzleRecursive(" + f + ", " + l + ", " + s + ") FAILED");
 			}
 		}
