@@ -1837,8 +1837,8 @@ using UnityScript.Lang;
 /**/		int cursorY = 0;
 /**/		int numberRectW = 0;
 /**/		String label = null;
-/**/		int tempX;
-/**/		int tempY;
+/**/		int rectX;
+/**/		int rectY;
 /**/		int rectW;
 /**/		int rectH;
 /**/		Rect input;
@@ -1846,8 +1846,8 @@ using UnityScript.Lang;
 /**/		{
 /**/			cursorX = sW/2 - (n + 1) * (boxW + boxSpaceW) / 2;
 /**/			cursorY = sH - (boxSpaceW + boxH);
-/**/			tempX = cursorX;
-/**/			tempY = cursorY;
+/**/			rectX = cursorX;
+/**/			rectY = cursorY;
 /**/			for (int i = 0; i <= n; i++)
 /**/			{
 /**/				if (i == 0)
@@ -1877,7 +1877,7 @@ using UnityScript.Lang;
 /**/				gridClass.SetAutoFill();
 /**/			rectW = numberRectW + (boxSpaceW + boxW);
 /**/			rectH = boxH;
-/**/			inputNumbersRect = new Rect(tempX, tempY, rectW, rectH);
+/**/			inputNumbersRect = new Rect(rectX, rectY, rectW, rectH);
 /**/			SetGUIRectVisibility(GUIRECTNUMBERSINPUT, inputNumbersRect, true);
 /**/		}
 /**/		else
@@ -1900,8 +1900,8 @@ using UnityScript.Lang;
 /**/	string hidden = "Show Notes";
 /**/	string showing = "Hide Notes";
 /**/		string label = null;
-/**/		int tempX;
-/**/		int tempY;
+/**/		int rectX;
+/**/		int rectY;
 /**/		int rectW;
 /**/		int rectH;
 /**/		Rect input;
@@ -1909,8 +1909,8 @@ using UnityScript.Lang;
 /**/		{
 /**/			cursorX = (int)(sW - n / nSqrt * (boxW + boxSpaceH));
 /**/			cursorY = (int)(sH - (n / nSqrt + 1) * (boxW + boxSpaceH));
-/**/			tempX = cursorX;
-/**/			tempY = cursorY;
+/**/			rectX = cursorX;
+/**/			rectY = cursorY;
 /**/			if (doShowNotes)
 /**/				label = showing;
 /**/			else
@@ -1949,7 +1949,7 @@ using UnityScript.Lang;
 /**/			}
 /**/			rectW = (int)(nSqrt * (boxSpaceH + boxW));
 /**/			rectH = (int)(nSqrt * (boxSpaceH + boxW) + boxW);
-/**/			inputNotesRect = new Rect(tempX, tempY, rectW, rectH);
+/**/			inputNotesRect = new Rect(rectX, rectY, rectW, rectH);
 /**/			SetGUIRectVisibility(GUIRECTNOTESINPUT, inputNotesRect, true);
 /**/		}
 /**/		else
@@ -2076,16 +2076,16 @@ using UnityScript.Lang;
 /**/		bool temp2S = true;
 /**/		bool temp2L = true;
 /**/		bool temp2F = true;
-/**/		int temp5X = 0;
-/**/		int temp5Y = 0;
+/**/		int rectX = 0;
+/**/		int rectY = 0;
 /**/		int rectW = 0;
 /**/		int rectH = 0;
 /**/		if (doInputLayers)
 /**/		{
 /**/			layerButtonCursorX = layerSpace;
 /**/			layerButtonCursorY = (int)(sH - (n+1.5f)*(layerLabelH + layerSpace));
-/**/			temp5X = layerButtonCursorX;
-/**/			temp5Y = layerButtonCursorY;
+/**/			rectX = layerButtonCursorX;
+/**/			rectY = layerButtonCursorY;
 /**/			sliceX = (int)(1.5f*buttonSpaceW);
 /**/			layerCounter = layerPad;	// pad the labels
 /**/			for (vp = 1; vp <= 9; vp++)
@@ -2153,7 +2153,7 @@ using UnityScript.Lang;
 /**/				GridClass.Face[layer3] = !((bool)GridClass.Face[layer3]);
 /**/			rectW = faceX - 2 + layerLabelW;	// Move right by the inputLayersRect width
 /**/			rectH = layerCounter + layerLabelH;	// Move down by the inputLayersRect height
-/**/			inputLayersRect = new Rect (temp5X, temp5Y, rectW, rectH);
+/**/			inputLayersRect = new Rect (rectX, rectY, rectW, rectH);
 /**/			SetGUIRectVisibility(GUIRECTLAYERSINPUT, inputLayersRect, true);
 /**/		}
 /**/		else
