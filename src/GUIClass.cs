@@ -2054,9 +2054,9 @@ using UnityScript.Lang;
 /**/	public virtual void InputLayersGUI()	// iPhone GUI control inputs
 /**/	{
 /**/		int vp = 0;
-/**/		int layer3 = 0;
-/**/		int layer2 = 0;
-/**/		int layer1 = 0;
+/**/		int toggledFace = 0;
+/**/		int toggledLevel = 0;
+/**/		int toggledSlice = 0;
 /**/		int sH = Screen.height;
 /**/		int layerLabelH = buttonH * 3/4;
 /**/		int layerLabelW = buttonH * 3/4;
@@ -2070,12 +2070,12 @@ using UnityScript.Lang;
 /**/		int layerPad = buttonH * 1/4;
 /**/		int buttonSpaceW = 5;
 /**/		int buttonSpaceH = 4;
-/**/		bool tempS = true;
-/**/		bool tempL = true;
-/**/		bool tempF = true;
-/**/		bool temp2S = true;
-/**/		bool temp2L = true;
-/**/		bool temp2F = true;
+/**/		bool sliceWasOn = true;
+/**/		bool levelWasOn = true;
+/**/		bool faceWasOn = true;
+/**/		bool sliceIsOn = true;
+/**/		bool levelIsOn = true;
+/**/		bool faceIsOn = true;
 /**/		int rectX = 0;
 /**/		int rectY = 0;
 /**/		int rectW = 0;
@@ -2117,40 +2117,40 @@ using UnityScript.Lang;
 /**/			for (vp = 1; vp <= n; vp++)
 /**/			{
 /**/				layerCounter += layerLabelH + layerSpace;
-/**/				tempS = tsOn[vp];
-/**/				temp2S = GUI.Toggle(new Rect(layerButtonCursorX + sliceX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tsOn[vp], string.Empty);
+/**/				sliceWasOn = tsOn[vp];
+/**/				sliceIsOn = GUI.Toggle(new Rect(layerButtonCursorX + sliceX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tsOn[vp], string.Empty);
 /**/				if (!timerPause || (timerPause && GridClass.gameWon))
-/**/				if (temp2S != tempS)
+/**/				if (sliceIsOn != sliceWasOn)
 /**/				{
-/**/					tsOn[vp] = temp2S;
-/**/					layer1 = vp;
+/**/					tsOn[vp] = sliceIsOn;
+/**/					toggledSlice = vp;
 /**/					GridClass.isLayerVisibilityEvent = true;
 /**/				}
-/**/				tempL = tlOn[vp];
-/**/				temp2L = GUI.Toggle(new Rect(layerButtonCursorX + levelX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tlOn[vp], string.Empty);
+/**/				levelWasOn = tlOn[vp];
+/**/				levelIsOn = GUI.Toggle(new Rect(layerButtonCursorX + levelX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tlOn[vp], string.Empty);
 /**/				if (!timerPause || (timerPause && GridClass.gameWon))
-/**/				if (temp2L != tempL)
+/**/				if (levelIsOn != levelWasOn)
 /**/				{
-/**/					tlOn[vp] = temp2L;
-/**/					layer2 = vp;
+/**/					tlOn[vp] = levelIsOn;
+/**/					toggledLevel = vp;
 /**/					GridClass.isLayerVisibilityEvent = true;
 /**/				}
-/**/				tempF = tfOn[vp];
-/**/				temp2F = GUI.Toggle(new Rect(layerButtonCursorX + faceX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tfOn[vp], string.Empty);
+/**/				faceWasOn = tfOn[vp];
+/**/				faceIsOn = GUI.Toggle(new Rect(layerButtonCursorX + faceX - 2, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), tfOn[vp], string.Empty);
 /**/				if (!timerPause || (timerPause && GridClass.gameWon))
-/**/				if (temp2F != tempF)
+/**/				if (faceIsOn != faceWasOn)
 /**/				{
-/**/					tfOn[vp] = temp2F;
-/**/					layer3 = vp;
+/**/					tfOn[vp] = faceIsOn;
+/**/					toggledFace = vp;
 /**/					GridClass.isLayerVisibilityEvent = true;
 /**/				}
 /**/			}
-/**/			if (layer1 != 0)
-/**/				GridClass.Slice[layer1] = !((bool)GridClass.Slice[layer1]);
-/**/			else if (layer2 != 0)
-/**/				GridClass.Level[layer2] = !((bool)GridClass.Level[layer2]);
-/**/			else if (layer3 != 0)
-/**/				GridClass.Face[layer3] = !((bool)GridClass.Face[layer3]);
+/**/			if (toggledSlice != 0)
+/**/				GridClass.Slice[toggledSlice] = !((bool)GridClass.Slice[toggledSlice]);
+/**/			else if (toggledLevel != 0)
+/**/				GridClass.Level[toggledLevel] = !((bool)GridClass.Level[toggledLevel]);
+/**/			else if (toggledFace != 0)
+/**/				GridClass.Face[toggledFace] = !((bool)GridClass.Face[toggledFace]);
 /**/			rectW = faceX - 2 + layerLabelW;	// Move right by the inputLayersRect width
 /**/			rectH = layerCounter + layerLabelH;	// Move down by the inputLayersRect height
 /**/			inputLayersRect = new Rect (rectX, rectY, rectW, rectH);
