@@ -82,11 +82,11 @@ using UnityScript.Lang;
 /**/		public Texture2D logoProAbout;		/******** (Texture2D) 	Pro Game title on About panel ********/
 /**/		public Texture2D logoLiteAbout;		/******** (Texture2D) 	Lite Game title on About panel ********/
 /**/	
-/**/		public GUIStyle youWinStyle;		/******** (GUIStyle) 	YouWinScreenfuck text style filling Screens ********/
-/**/		public Rect youWinLabelRect;		/******** (Rect) 		Moving style of YouWinScreenfuck message ********/
-/**/		public bool youWinPositiveX;		/******** (bool) YouWinScreenfuck flag to change sign of x-coordinate ********/
-/**/		public bool youWinPositiveY;		/******** (bool) YouWinScreenfuck flag to change sign of y-coordinate ********/
-/**/		public int youWinCount;		/******** (int) 		YouWinScreenfuck counter to reduce movement ********/
+/**/		public GUIStyle youWinStyle;		/******** (GUIStyle) 	You Win text style filling Screens ********/
+/**/		public Rect youWinLabelRect;		/******** (Rect) 		Moving style of You Win message ********/
+/**/		public bool youWinPositiveX;		/******** (bool) You Win flag to change sign of x-coordinate ********/
+/**/		public bool youWinPositiveY;		/******** (bool) You Win flag to change sign of y-coordinate ********/
+/**/		public int youWinCount;		/******** (int) 		You Win counter to reduce movement ********/
 /**/	
 /**/		public GUIStyle gamePausedStyle;		/******** (GUIStyle) 	Paused text style filling Screens ********/
 /**/		public Rect gamePausedLabelRect;		/******** (Rect) 		Moving style of game pause message ********/
