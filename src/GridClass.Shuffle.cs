@@ -587,9 +587,9 @@ public partial class GridClass : MonoBehaviour
                         break;
                 }
             }
-            catch(System.Exception Exception)
+            catch(System.Exception e)
             {
-                UnityEngine.Debug.LogError("Grid.ShuffleGrid: Caught Exception: " + Exception.ToString());
+                UnityEngine.Debug.LogError("Grid.ShuffleGrid: Caught Exception: " + e.ToString());
             }
         }
         isShuffling = false ;
