@@ -415,7 +415,6 @@ public partial class GridClass : MonoBehaviour
         char hexA = default(char);char hexB = default(char);char hexC = default(char);
         string RandomSeed = null;
         string hashSequence = null;
-        int num0 = "0"[0] ;int Aa = "a"[0] ;
         ShuffleStep me = null;
 
         // Each step uses three hex characters, and 40 is the length of one SHA-1 hex digest.
@@ -441,15 +440,15 @@ public partial class GridClass : MonoBehaviour
             hexA = hashSequence[x - 1] ;
             A = hexA;
             // A lowercase hex digit becomes 0..15.
-            if((num0 <= hexA && hexA<= "9"[0] )) { A -= num0; }
-            else if((Aa <= hexA && hexA<= "f"[0] )) { A -= Aa; A += 10; }
+            if(('0' <= hexA && hexA<= '9' )) { A -= '0'; }
+            else if(('a' <= hexA && hexA<= 'f' )) { A -= 'a'; A += 10; }
             // The type comes out as 1..7, matching the cases in ShuffleGrid.
             A %= 7;
             A ++ ;
             hexB = hashSequence[x] ;
             B = hexB;
-            if((num0 <= hexB && hexB<= "9"[0] )) { B -= num0; }
-            else if((Aa <= hexB && hexB<= "f"[0] )) { B -= Aa; B += 10; }
+            if(('0' <= hexB && hexB<= '9' )) { B -= '0'; }
+            else if(('a' <= hexB && hexB<= 'f' )) { B -= 'a'; B += 10; }
             // Types 1-4 take a number or line in 1..9, and group types 5-7 take a group in 1..3.
             // These ranges fit n = 9 and nSqrt = 3.
             if (A <= 4) { B %= 9 ; }
@@ -457,8 +456,8 @@ public partial class GridClass : MonoBehaviour
             B ++ ;
             hexC = hashSequence[x + 1] ;
             C = hexC;
-            if((num0 <= hexC && hexC<= "9"[0] )) { C -= num0; }
-            else if((Aa <= hexC && hexC<= "f"[0] )) { C -= Aa; C += 10; }
+            if(('0' <= hexC && hexC<= '9' )) { C -= '0'; }
+            else if(('a' <= hexC && hexC<= 'f' )) { C -= 'a'; C += 10; }
             if (A <= 4) { C %= 9 ; }
             else { C %= 3 ; }
             C ++ ;
