@@ -40,9 +40,9 @@ public partial class GridClass: MonoBehaviour {
 		int levelGroup;
 		int sliceGroup;
 		//convert face, level, slice to face facet coordinates
-		int faceFacet = (int) Mathf.CeilToInt(face / nSqrt);
-		int levelFacet = (int) Mathf.CeilToInt(level / nSqrt);
-		int sliceFacet = (int) Mathf.CeilToInt(slice / nSqrt);
+		int faceFacet = Mathf.CeilToInt(face / nSqrt);
+		int levelFacet = Mathf.CeilToInt(level / nSqrt);
+		int sliceFacet = Mathf.CeilToInt(slice / nSqrt);
 		
 		cubeClass = GridArray[face, level, slice];
 		gameObj = cubeClass.gameObject;
@@ -583,9 +583,9 @@ public partial class GridClass: MonoBehaviour {
 		float largestNumber = 0;
 		bool isDetermined = false;
 		
-		int faceFacet = (int) Mathf.CeilToInt(face / nSqrt);
-		int levelFacet = (int) Mathf.CeilToInt(level / nSqrt);
-		int sliceFacet = (int) Mathf.CeilToInt(slice / nSqrt);
+		int faceFacet = Mathf.CeilToInt(face / nSqrt);
+		int levelFacet = Mathf.CeilToInt(level / nSqrt);
+		int sliceFacet = Mathf.CeilToInt(slice / nSqrt);
 		
 		cubeClass = GridArray[face, level, slice];
 		// Init runs lazily so prob[] is ready before it is read.

@@ -332,7 +332,7 @@ public partial class GridClass : MonoBehaviour {
 						cubeName = "Cube(" + face + "," + level + "," + slice + ")";
 						// An existing cube with the same name is reused, so regenerating
 						// repositions and reinitialises cubes instead of duplicating them.
-						cubeObject = (GameObject) GameObject.Find(cubeName);
+						cubeObject = GameObject.Find(cubeName);
 						if (!cubeObject) {
 							cubeObject = (GameObject) Object.Instantiate(cube, cube.transform.position, cube.transform.rotation);
 							cubeObject.name = cubeName;
@@ -420,15 +420,15 @@ public partial class GridClass : MonoBehaviour {
 		
 		// Each symbol is looked up only when not cached. Deinit clears these, so the next Init
 		// finds them again.
-		if (!numSym1) numSym1 = (GameObject) GameObject.Find("EN1");
-		if (!numSym2) numSym2 = (GameObject) GameObject.Find("EN2");
-		if (!numSym3) numSym3 = (GameObject) GameObject.Find("EN3");
-		if (!numSym4) numSym4 = (GameObject) GameObject.Find("EN4");
-		if (!numSym5) numSym5 = (GameObject) GameObject.Find("EN5");
-		if (!numSym6) numSym6 = (GameObject) GameObject.Find("EN6");
-		if (!numSym7) numSym7 = (GameObject) GameObject.Find("EN7");
-		if (!numSym8) numSym8 = (GameObject) GameObject.Find("EN8");
-		if (!numSym9) numSym9 = (GameObject) GameObject.Find("EN9");
+		if (!numSym1) numSym1 = GameObject.Find("EN1");
+		if (!numSym2) numSym2 = GameObject.Find("EN2");
+		if (!numSym3) numSym3 = GameObject.Find("EN3");
+		if (!numSym4) numSym4 = GameObject.Find("EN4");
+		if (!numSym5) numSym5 = GameObject.Find("EN5");
+		if (!numSym6) numSym6 = GameObject.Find("EN6");
+		if (!numSym7) numSym7 = GameObject.Find("EN7");
+		if (!numSym8) numSym8 = GameObject.Find("EN8");
+		if (!numSym9) numSym9 = GameObject.Find("EN9");
 		
 		SetAllNumberColors(numberColor);
 

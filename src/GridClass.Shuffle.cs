@@ -109,11 +109,11 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = (int)S0;
-                                x1 = (int)S0;
-                                y0 = (int)(S1 + levelOffset - 1);
-                                y1 = (int)y0;
-                                z0 = (int)S2;
+                                x0 = S0;
+                                x1 = S0;
+                                y0 = S1 + levelOffset - 1;
+                                y1 = y0;
+                                z0 = S2;
                                 z1 = (int)(z0 + nSqrt - 1);
                                 fromFace = S0;
                                 fromFaceEnd = fromFace;
@@ -132,11 +132,11 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (sliceOffset = 1; sliceOffset <= nSqrt; sliceOffset++)
                             {
-                                x0 = (int)S0;
-                                x1 = (int)S0;
-                                z0 = (int)(S2 + sliceOffset - 1);
-                                z1 = (int)z0;
-                                y0 = (int)S1;
+                                x0 = S0;
+                                x1 = S0;
+                                z0 = S2 + sliceOffset - 1;
+                                z1 = z0;
+                                y0 = S1;
                                 y1 = (int)(y0 + nSqrt - 1);
                                 fromFace = S0;
                                 fromFaceEnd = fromFace;
@@ -153,11 +153,11 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = (int)S0;
-                                x1 = (int)S0;
-                                y0 = (int)(S1 + levelOffset - 1);
-                                y1 = (int)y0;
-                                z0 = (int)S2;
+                                x0 = S0;
+                                x1 = S0;
+                                y0 = S1 + levelOffset - 1;
+                                y1 = y0;
+                                z0 = S2;
                                 z1 = (int)(z0 + nSqrt - 1);
                                 fromFace = S0 - 1;
                                 fromFaceEnd = fromFace;
@@ -177,11 +177,11 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = (int)S0;
-                                x1 = (int)S0;
-                                y0 = (int)(S1 + levelOffset - 1);
-                                y1 = (int)y0;
-                                z0 = (int)S2;
+                                x0 = S0;
+                                x1 = S0;
+                                y0 = S1 + levelOffset - 1;
+                                y1 = y0;
+                                z0 = S2;
                                 z1 = (int)(z0 + nSqrt - 1);
                                 // The first face of a later face group copies, with the same row
                                 // shift, from the first face of the previous group.
@@ -418,9 +418,9 @@ public partial class GridClass : MonoBehaviour
         ShuffleStep me = null;
 
         // Each step uses three hex characters, and 40 is the length of one SHA-1 hex digest.
-        // times*3/40 is already integer division, and the +1 covers the remainder. With times =
+        // times*3/40 is integer division, and the +1 covers the remainder. With times =
         // 20, 60 characters are needed and 2 digests give 80.
-        shuffleOps = (int)(UnityEngine.Mathf.Floor((float)(times * 3 / 40)) + 1) ;
+        shuffleOps = times * 3 / 40 + 1 ;
         // A date-only seed gives the same steps all day, while the full date-time changes every
         // second.
         if (shuffleType == SHUFFLEDATE) { hashSeed = System.DateTime.Now.ToShortDateString(); }

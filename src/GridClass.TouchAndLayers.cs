@@ -269,7 +269,7 @@ public partial class GridClass : MonoBehaviour {
 		for (iFace=1; iFace <= GridClass.n; iFace++) {
 			for (iLevel=1; iLevel <= GridClass.n; iLevel++) {
 			   for (iSlice=1; iSlice <= GridClass.n; iSlice++) {
-			   		currentCube = (CubeClass)GridClass.GridArray[iFace,iLevel,iSlice];
+			   		currentCube = GridClass.GridArray[iFace,iLevel,iSlice];
 					currentCubeGameObject = currentCube.gameObject;
 					if (currentCube.isVisible) {
 						if ((minF == 0) || (iFace < minF))
@@ -318,7 +318,7 @@ public partial class GridClass : MonoBehaviour {
 		for (iFace=1; iFace <= n; iFace++) {
 			for (iLevel=1; iLevel <= n; iLevel++) {
 			   for (iSlice=1; iSlice <= n; iSlice++) {
-			   		currentCube = (CubeClass)GridArray[iFace,iLevel,iSlice];
+			   		currentCube = GridArray[iFace,iLevel,iSlice];
 					currentCubeGameObject = currentCube.gameObject;
 					currentNumberingGameObject = currentCube.numberSymbol;
 				   // The toggle-all action flips each cube on its current Unity layer and ignores
@@ -373,7 +373,7 @@ public partial class GridClass : MonoBehaviour {
 		for (iFace=1; iFace <= n; iFace++) {
 			for (iLevel=1; iLevel <= n; iLevel++) {
 			   for (iSlice=1; iSlice <= n; iSlice++) {
-			   		currentCube = (CubeClass)GridArray[iFace,iLevel,iSlice];
+			   		currentCube = GridArray[iFace,iLevel,iSlice];
 					currentCubeGameObject = currentCube.gameObject;
 					currentCube.SetNotesVisibility(visible);
 				}
