@@ -1015,9 +1015,9 @@ using UnityScript.Lang;
 /**/		String clipboardText = null;
 /**/		GUI.Box(new Rect(0, winWindowTitleHeight, winImageWidth, winImageHeight), winImage);
 /**/		richTextStyle = new GUIStyle();
-/**/		richTextStyle.fontSize = Mathf.FloorToInt((float)(winImage.width / 50));
+/**/		richTextStyle.fontSize = Mathf.FloorToInt(winImage.width / 50);
 /**/		richTextStyle.alignment = TextAnchor.MiddleCenter;
-/**/		richTextRect = new Rect((float)(winImage.width * 1 / 8), (float)(winImage.height * 3 / 5 - 5), (float)(winImage.width * 3 / 4), (float)(winImage.height / 5));
+/**/		richTextRect = new Rect(winImage.width * 1 / 8, winImage.height * 3 / 5 - 5, winImage.width * 3 / 4, winImage.height / 5);
 /**/		if (GridClass.usedAutoNotes)
 /**/		{
 /**/			autoNotesMode = "On";
@@ -1163,8 +1163,8 @@ using UnityScript.Lang;
 /**/		bool doResize = false;
 /**/		bool hasMipMap = false;
 /**/		bool highQuality = false;
-/**/		imageRatio = (float)(((float)image.width + 0.0f) / ((float)image.height + 0.0f));
-/**/		targetRatio = (float)((float)aWidth + 0.0f) / ((float)aHeight + 0.0f);
+/**/		imageRatio = (float)image.width / image.height;
+/**/		targetRatio = (float)aWidth / aHeight;
 /**/		if (image.width != aWidth)
 /**/		{
 /**/			newWidth = aWidth;
@@ -1447,11 +1447,11 @@ using UnityScript.Lang;
 /**/		gameName = GUI.TextField(new Rect(60, 20, 175, 20), gameName);
 /**/		if (!(gameName == null || gameName.Length == 0))
 /**/		{
-/**/			iExt = (int)gameName.LastIndexOf(".RS3D");
+/**/			iExt = gameName.LastIndexOf(".RS3D");
 /**/			if (iExt < 0 || (iExt > 0 && gameName.Length - iExt > 5))	// No extension or weird extension? Add default extension
 /**/			{
 /**/				gameName = gameName + ".RS3D";
-/**/	        	iExt = (int)gameName.IndexOf(".RS3D");
+/**/	        	iExt = gameName.IndexOf(".RS3D");
 /**/			}
 /**/			else
 /**/			{
@@ -1859,7 +1859,7 @@ using UnityScript.Lang;
 /**/					label = string.Empty+i;
 /**/				if ((i == 0 && GridClass.doAutoNotes) || i > 0)	// Don't display zero number button on manual notes mode
 /**/				{
-/**/					input = new Rect((int)(cursorX + numberRectW), (int)cursorY, boxW, boxH);	// Create user entry number
+/**/					input = new Rect(cursorX + numberRectW, cursorY, boxW, boxH);	// Create user entry number
 /**/			    	if (GUI.Button(input, label))
 /**/			    	{
 /**/			    		if (!timerPause)
@@ -1915,7 +1915,7 @@ using UnityScript.Lang;
 /**/				label = showing;
 /**/			else
 /**/				label = hidden;
-/**/			input = new Rect((int)cursorX, (int)cursorY, Mathf.FloorToInt(n / nSqrt * (boxW + boxSpaceH)), boxH);
+/**/			input = new Rect(cursorX, cursorY, Mathf.FloorToInt(n / nSqrt * (boxW + boxSpaceH)), boxH);
 /**/			if (gridClass.features[gridClass.FEATURENOTES])
 /**/		    if (GUI.Button(input, label))
 /**/		    {
@@ -1925,10 +1925,10 @@ using UnityScript.Lang;
 /**/		    	gridClass.SetNotesVisibility(doShowNotes);
 /**/		    }
 /**/		    }
-/**/			cursorY += (int)(boxSpaceH + boxW);
+/**/			cursorY += boxSpaceH + boxW;
 /**/			for (int i = 1; i <= n; i++)
 /**/			{
-/**/		        input = new Rect((int)(cursorX + notesRectW), (int)(cursorY + notesRectH), boxW, boxH);	// Create user entry number: Compute each frame to overcome dependency on 3D window
+/**/		        input = new Rect(cursorX + notesRectW, cursorY + notesRectH, boxW, boxH);	// Create user entry number: Compute each frame to overcome dependency on 3D window
 /**/		    	if (GUI.Button(input, string.Empty+i))
 /**/		    	{
 /**/		    	if (!timerPause)
