@@ -1511,15 +1511,13 @@ using UnityScript.Lang;
 /**/		d = new DirectoryInfo(Application.persistentDataPath + "/");
 /**/		fileInfos = d.GetFiles("*.RS3D");
 /**/		savedGameCount = fileInfos.Length;
-/**/		FileInfo file;
 /**/		int i = 0;
 /**/		int j = 0;
 /**/		autoSavedGameCount = 0;
 /**/		list = new GUIContent[fileInfos.Length];
 /**/		foreach(FileInfo fileInfo in fileInfos)	// First pass to determine AutoSave file count: May be 0 or 1 of these files, below
 /**/		{
-/**/			file = (FileInfo)fileInfo;
-/**/			list[i] = new GUIContent( file.Name);
+/**/			list[i] = new GUIContent( fileInfo.Name);
 /**/			if (list[i].text.StartsWith("AutoSave"))
 /**/			{
 /**/				autoReplaceGameName = list[i].text;
@@ -1531,10 +1529,9 @@ using UnityScript.Lang;
 /**/		saveList = new GUIContent[fileInfos.Length - autoSavedGameCount];	// Remove any AutoSave from list that show up when saving manually
 /**/		foreach(FileInfo fileInfo in fileInfos)	// Second pass to remove AutoSave from saveList: the list to show up when saving manually
 /**/		{
-/**/			file = (FileInfo)fileInfo;
-/**/			if (!(file.Name.StartsWith("AutoSave")))
+/**/			if (!(fileInfo.Name.StartsWith("AutoSave")))
 /**/			{
-/**/				saveList[j] = new GUIContent( file.Name);
+/**/				saveList[j] = new GUIContent( fileInfo.Name);
 /**/				j++;
 /**/			}
 /**/		}
@@ -1566,7 +1563,6 @@ using UnityScript.Lang;
 /**/	public virtual void LoadGameName(int loadWindowID)
 /**/	{
 /**/		int j = 0;
-/**/		FileInfo file;
 /**/		String buttonLabel = null;
 /**/		if (savedGameCount > 0 && !picked)	// If game is not selected yet
 /**/			buttonLabel = "Select Saved Game";
@@ -1579,9 +1575,8 @@ using UnityScript.Lang;
 /**/			saveGameName = string.Empty;
 /**/			foreach(FileInfo fileInfo in fileInfos)
 /**/			{
-/**/				file = (FileInfo)fileInfo;
 /**/				if (j == listEntry)
-/**/					saveGameName = file.Name;	// Game load name is selected from this list
+/**/					saveGameName = fileInfo.Name;	// Game load name is selected from this list
 /**/				j++;
 /**/			}
 /**/			Debug.Log("SavedGame.LoadGameName: Picked: "+saveGameName);
