@@ -525,12 +525,8 @@ public partial class GridClass : MonoBehaviour {
 	public virtual bool GeneratePuzzleRecursive(int face, int level, int slice) {
 		int f = 0, l = 0, s = 0;
 		int[] tryOrder;
-		GameObject co = null;
 		CubeClass cc = null, ccc = null, cco = null;
-		GameObject csco = null;
 		CubeClass cscco = null;
-		GameObject cco2 = null;
-		GameObject cco3 = null;
 		bool foundNumberKey = false, foundNumberKeyFace = false;
 		bool keyDrawn = false;
 		int numberKey = 0;
@@ -548,7 +544,6 @@ public partial class GridClass : MonoBehaviour {
 			while (!foundNumberKeyFace ) {
 				while (!keyDrawn) {
 					cc = GridArray[face, level, slice];
-					co = cc.gameObject;
 					// Every key was tried here: the cell clears its tries and the caller steps back.
 					if (System.Array.IndexOf(cc.tried, 0, 1) < 0) {
 						System.Array.Clear(cc.tried, 0, cc.tried.Length);
@@ -568,7 +563,6 @@ public partial class GridClass : MonoBehaviour {
 				// level and face checks below then run only if this one passed.
 				for (s = 1; s < slice; s++) {
 					ccc = GridArray[face, level, s];
-					cco3 = ccc.gameObject;
 					if (ccc.numberKey == numberKey) {
 						cc.tried[numberKey] = numberKey;
 						keyDrawn = false;
@@ -579,7 +573,6 @@ public partial class GridClass : MonoBehaviour {
 				if (foundNumberKeyFace) {
 					for (l = 1; l < level; l++) {
 						cscco = GridArray[face, l, slice];
-						csco = cscco.gameObject;
 						if (cscco.numberKey == numberKey) {
 							cc.tried[numberKey] = numberKey;
 							keyDrawn = false;
@@ -591,7 +584,6 @@ public partial class GridClass : MonoBehaviour {
 				if (foundNumberKeyFace) {
 					for (f = 1; f < face; f++) {
 						cco = GridArray[f, level, slice];
-						cco2 = cco.gameObject;
 						if (cco.numberKey == numberKey) {
 							cc.tried[numberKey] = numberKey;
 							keyDrawn = false;
@@ -640,10 +632,8 @@ public partial class GridClass : MonoBehaviour {
 	
 	public virtual void ResetPuzzleCube(int face, int level, int slice) {
 		CubeClass cc = null;
-		GameObject go = null;
 		
 		cc = GridArray[face, level, slice];
-		go = cc.gameObject;
 		// Only a full reset re-runs the cube's Init. Otherwise just its number is cleared.
 		if (isResetting) {
 			cc.initialized = false;
