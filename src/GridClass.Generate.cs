@@ -15,22 +15,17 @@ public partial class GridClass: MonoBehaviour {
 	{
 		int i,j,k;
 		int u;
-		GameObject gameObj;
 		CubeClass cubeClass;
 		CubeClass cubeTestClass=null;
-		GameObject gameObjTest=null;
 
 		CubeClass compCube=null;
-		GameObject compObj = null;
 		
 		bool isUnique = false;
 		bool isFitting = false;
 		bool isFinished = false;
 		
 		int randNumber = 0;
-		int returnVal;
 		
-		int[] t = new int[10];
 		
 		int gx, gy, gz;
 		int a,b,c,d,e,f;
@@ -45,7 +40,6 @@ public partial class GridClass: MonoBehaviour {
 		int sliceFacet = Mathf.CeilToInt(slice / nSqrt);
 		
 		cubeClass = GridArray[face, level, slice];
-		gameObj = cubeClass.gameObject;
 		Debug.Log("Grid.GeneratePuzzleCube(" + face + ", " + level + ", " + slice + ")");
 		while (!isFinished && !isFitting) {
 			
@@ -95,7 +89,6 @@ public partial class GridClass: MonoBehaviour {
 						// The line checks include this cell itself, where a number left from an
 						// earlier success is already marked tried.
 						compCube = GridArray[face, level, u];
-						compObj = compCube.gameObject;
 						if (compCube.numberKey == randNumber)
 						{
 							cubeClass.tried[randNumber] = randNumber;
@@ -111,7 +104,6 @@ public partial class GridClass: MonoBehaviour {
 						for (u = 1; u <= n; u++)
 						{
 							cubeTestClass = GridArray[face, u, slice];
-							gameObjTest = cubeTestClass.gameObject;
 							if (cubeTestClass.numberKey == randNumber)
 							{
 								cubeClass.tried[randNumber] = randNumber;
@@ -128,7 +120,6 @@ public partial class GridClass: MonoBehaviour {
 						for (u = 1; u <= n; u++)
 						{
 							cubeTestClass = GridArray[u, level, slice];
-							gameObjTest = cubeTestClass.gameObject;
 							if (cubeTestClass.numberKey == randNumber)
 							{
 								cubeClass.tried[randNumber] = randNumber;
@@ -147,7 +138,6 @@ public partial class GridClass: MonoBehaviour {
 							for (j = minFS[sliceFacet]; j<= maxFS[sliceFacet];j++)//slice facet loop
 							{
 								cubeTestClass = GridArray[face,i,j];
-								gameObjTest = cubeTestClass.gameObject;
 								if (cubeTestClass.numberKey == randNumber)
 								{
 									cubeClass.tried[randNumber] = randNumber;
@@ -168,7 +158,6 @@ public partial class GridClass: MonoBehaviour {
 							for (j = minFS[sliceFacet]; j<= maxFS[sliceFacet]; j++)//slice facet loop
 							{
 								cubeTestClass = GridArray[i,level,j];
-								gameObjTest = cubeTestClass.gameObject;
 								if (cubeTestClass.numberKey == randNumber)
 								{
 									cubeClass.tried[randNumber] = randNumber;
@@ -189,7 +178,6 @@ public partial class GridClass: MonoBehaviour {
 							for (j = minFL[levelFacet]; j<= maxFL[levelFacet];j++)//level facet loop
 							{
 								cubeTestClass = GridArray[i,j,slice];
-								gameObjTest = cubeTestClass.gameObject;
 								if (cubeTestClass.numberKey == randNumber)
 								{
 									cubeClass.tried[randNumber] = randNumber;
@@ -291,7 +279,6 @@ public partial class GridClass: MonoBehaviour {
 									gy = (faceGroup-1)*3 + b;
 									gz = (sliceGroup-1)*3 + a;
 									cubeTestClass = GridArray[i,gy,gz];
-									gameObjTest = cubeTestClass.gameObject;
 									if (cubeTestClass.numberKey == randNumber)
 									{
 										cubeClass.tried[randNumber] = randNumber;
@@ -570,14 +557,11 @@ public partial class GridClass: MonoBehaviour {
 
 		int i,j,k;
 		int u;
-		GameObject gameObj;
 		CubeClass cubeClass;
 		CubeClass cubeTestClass=null;
-		GameObject gameObjTest=null;
 
 		bool undetermined;
 		int randNumber;
-		int returnVal;
 		float[] left = new float[n+1];
 		int[] totalLeftSet = new int[n+1];
 		float largestNumber = 0;
@@ -590,7 +574,6 @@ public partial class GridClass: MonoBehaviour {
 		cubeClass = GridArray[face, level, slice];
 		// Init runs lazily so prob[] is ready before it is read.
 		if (!cubeClass.initialized) cubeClass.Init();
-		gameObj = cubeClass.gameObject;
 		if (cubeClass.isDetermined) undetermined = false;
 		else undetermined = true;
 		for (u = 1; u <= n; u++) totalLeftSet[u] = 0; 
@@ -605,7 +588,6 @@ public partial class GridClass: MonoBehaviour {
 				{
 					if (j == slice) continue;
 					cubeTestClass = GridArray[face,level,j];
-					gameObjTest = cubeTestClass.gameObject;
 					if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 					else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 					if (cubeClass.prob[k] > 0)
@@ -623,7 +605,6 @@ public partial class GridClass: MonoBehaviour {
 					{
 						if (i == level) continue;
 						cubeTestClass = GridArray[face,i,slice];
-						gameObjTest = cubeTestClass.gameObject;
 						if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 						else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 						if (cubeClass.prob[k] > 0)
@@ -642,7 +623,6 @@ public partial class GridClass: MonoBehaviour {
 					{
 						if (i == face) continue;
 						cubeTestClass = GridArray[i,level,slice];
-						gameObjTest = cubeTestClass.gameObject;
 						if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 						else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 						if (cubeClass.prob[k] > 0)
@@ -662,7 +642,6 @@ public partial class GridClass: MonoBehaviour {
 						for (j = minFS[sliceFacet]; j<= maxFS[sliceFacet];j++)//slice facet loop
 						{
 							cubeTestClass = GridArray[face,i,j];
-							gameObjTest = cubeTestClass.gameObject;
 							if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
@@ -683,7 +662,6 @@ public partial class GridClass: MonoBehaviour {
 						for (j = minFS[sliceFacet]; j<= maxFS[sliceFacet]; j++)//slice facet loop
 						{
 							cubeTestClass = GridArray[i,level,j];
-							gameObjTest = cubeTestClass.gameObject;
 							if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
@@ -704,7 +682,6 @@ public partial class GridClass: MonoBehaviour {
 						for (j = minFL[levelFacet]; j<= maxFL[levelFacet];j++)//level facet loop
 						{
 							cubeTestClass = GridArray[i,j,slice];
-							gameObjTest = cubeTestClass.gameObject;
 							if (cubeTestClass.prob[k] == 1) cubeClass.prob[k] = 0;
 							else if (cubeTestClass.prob[k] > 0) totalLeftSet[k] += 1;
 							if (cubeClass.prob[k] > 0)
