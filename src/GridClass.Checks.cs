@@ -379,7 +379,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
     int k;
 	bool unique =  true;
 	CubeClass square = null;
-	GameObject go = null;
 	// Check whether the number key of the target cube is unique on its interior, edge and facet
 	// Step one, check whether the number key of a place to be unique on its face, level, slice
 	// if not, directly return false
@@ -397,7 +396,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
 	}
 	
 	square = GridArray[face, level, slice];
-	go = square.gameObject;
 	// && binds tighter than ||, so this reads as (key mode and key set) or (number mode and number
 	// set).
 	if (numberType == NUMBER_KEY && square.numberKey > 0 || numberType == NUMBER && square.number >0) {
@@ -416,7 +414,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
             if (j == slice) continue;
 				     		
             square = GridArray[face, level, j];
-            go = square.gameObject;
             if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                 unique = false;
 				     Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on slice on this face and level [" + face + ", " + level + ", " + j + "]");
@@ -430,7 +427,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
             if (k == level) continue;
 			     
             square = GridArray[face, k, slice];
-            go = square.gameObject;
             if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                 unique = false;
 				     Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on level on this face and slice [" + face + ", " + k + ", " + slice + "]");
@@ -445,7 +441,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
             if (i == face) continue;
 			     
             square = GridArray[i, level, slice];
-            go = square.gameObject;
             if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                 unique = false;
 				     Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on face on this level and slice [" + i + ", " + level + ", " + slice + "]");
@@ -462,7 +457,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
                 if (k == level && j == slice) continue;
 					     
                 square = GridArray[face, k, j];
-                go = square.gameObject;
                 if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                     unique = false;
 						  Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on face facet at [" + face + ", " + k + ", " + j + "]");
@@ -482,7 +476,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
                 if (i == face && j == slice) continue;
 					     
                 square = GridArray[i, level, j];
-                go = square.gameObject;
                 if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                     unique = false;
 						  Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on level facet at [" + i + ", " + level + ", " + j + "]");
@@ -500,7 +493,6 @@ public virtual bool CheckFit(int t, int face, int level, int slice, bool overwri
                 if (i == face && k == level) continue;
 					     
                 square = GridArray[i, k, slice];
-                go = square.gameObject;
                 if (numberType == NUMBER_KEY && square.numberKey == t || numberType == NUMBER && square.number == t) {
                     unique = false;
 						  Debug.LogWarning("Grid.CheckFit: " + t + " Not unique on slice facet at [" + i + ", " + k + ", " + slice + "]");
@@ -525,7 +517,6 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     int k;
 
     CubeClass square = null, neighbour = null;
-    GameObject go = null;
     int position = 0;
 
     int faceArrayFace = Mathf.CeilToInt(face/nSqrt);
@@ -533,7 +524,6 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     int faceArraySlice = Mathf.CeilToInt(slice/nSqrt);
 
     square = GridArray[face, level, slice];
-    go = square.gameObject;
 
 	//Square is in square neighborhood
     //these for loops get neighbours in the immediate square neighbourhood -- the grid sections that share a face
@@ -542,21 +532,18 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
     for (k=1; k<=n; k++) {
         if (k==slice) continue;
         neighbour = GridArray[face, level, k];
-        go = neighbour.gameObject;
         square.neighbours[position++] = neighbour;
     }
 	//level changes
     for (j=1; j<=n; j++) {
         if (j == level) continue;
         neighbour = GridArray[face,j,slice];
-        go = neighbour.gameObject;
         square.neighbours[position++] = neighbour;
     }
 	//face changes
     for (i=1; i<=n; i++) {
         if (i == face) continue;
         neighbour = GridArray[i,level,slice];
-        go = neighbour.gameObject;
         square.neighbours[position++] = neighbour;
     }
 
@@ -573,7 +560,6 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
             if (j == level || k == slice) continue;
 				     
             neighbour = GridArray[face,j,k];
-            go = neighbour.gameObject;
             square.neighbours[position++] = neighbour;
         }
     }
@@ -584,7 +570,6 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
             if (i == face || k == slice) continue;
 				     
             neighbour = GridArray[i,level,k];
-            go = neighbour.gameObject;
             square.neighbours[position++] = neighbour;
         }
     }
@@ -596,7 +581,6 @@ public virtual void PopulateNeighbours(int face, int level, int slice) {
             if (i == face || j == level) continue;
 				     
             neighbour = GridArray[i,j,slice];
-            go = neighbour.gameObject;
             square.neighbours[position++] = neighbour;
         }
     }
