@@ -10,7 +10,6 @@ public partial class GridClass : MonoBehaviour {
 		float touch2FingerAngle = 0.0f;
 		float touch2FingerSqrMag = 0.0f;
 		bool bad_touch = false;
-		bool isProcessingTouch = false;
 		Vector3 visibleCenterScreenPosition = Vector3.zero;
 	
 		touchCount = Input.touchCount;
@@ -50,7 +49,6 @@ public partial class GridClass : MonoBehaviour {
 					if (this.debugDoTouch)
 						Debug.Log( "Grid.DoTouch: New touch event at position " + screenPosition );
 					
-					isProcessingTouch = true;
 					MOTIONTYPE = 0;
 					
 					for (ti=0; ti < previousTouchCount; ti++) {
@@ -205,7 +203,6 @@ public partial class GridClass : MonoBehaviour {
 				if (this.debugDoTouch)
 					Debug.Log( "Grid.DoTouch: Touch " + MOTIONNAMES[MOTIONTYPE] + " event ended" );
 					
-				isProcessingTouch = false;
 				MOTIONTYPE = 0;
 				// Setting touchCount to 0 here is copied into previousTouchCount below, so the
 				// next touch counts as new even if it has the same number of fingers.
@@ -256,10 +253,9 @@ public partial class GridClass : MonoBehaviour {
 	public virtual void SetVisibleCenterMarker() {
 		
 		int iFace = 0;
-		int iLevel = 0;;
+		int iLevel = 0;
 		int iSlice = 0;
 		
-		GameObject currentCubeGameObject = null;
 		CubeClass currentCube = null;
 		
 		// 0 means no visible cube found yet. This works because grid indices start at 1.
@@ -270,7 +266,6 @@ public partial class GridClass : MonoBehaviour {
 			for (iLevel=1; iLevel <= GridClass.n; iLevel++) {
 			   for (iSlice=1; iSlice <= GridClass.n; iSlice++) {
 			   		currentCube = GridClass.GridArray[iFace,iLevel,iSlice];
-					currentCubeGameObject = currentCube.gameObject;
 					if (currentCube.isVisible) {
 						if ((minF == 0) || (iFace < minF))
 							minF = iFace;
@@ -306,21 +301,19 @@ public partial class GridClass : MonoBehaviour {
 	
 	public virtual void SetLayersVisibility() {
 		int iFace = 0;
-		int iLevel = 0;;
+		int iLevel = 0;
 		int iSlice = 0;
 		int na = 0;
 		
 		GameObject currentCubeGameObject = null;
 		CubeClass currentCube = null;
 		
-		GameObject currentNumberingGameObject = null;
 
 		for (iFace=1; iFace <= n; iFace++) {
 			for (iLevel=1; iLevel <= n; iLevel++) {
 			   for (iSlice=1; iSlice <= n; iSlice++) {
 			   		currentCube = GridArray[iFace,iLevel,iSlice];
 					currentCubeGameObject = currentCube.gameObject;
-					currentNumberingGameObject = currentCube.numberSymbol;
 				   // The toggle-all action flips each cube on its current Unity layer and ignores
 				   // the Face, Level and Slice flags.
 				   if (doToggleAllLayers) {
@@ -364,17 +357,15 @@ public partial class GridClass : MonoBehaviour {
 	
 	public virtual void SetNotesVisibility(bool visible ) {
 		int iFace = 0;
-		int iLevel = 0;;
+		int iLevel = 0;
 		int iSlice = 0;
 		
-		GameObject currentCubeGameObject = null;
 		CubeClass currentCube = null;
 
 		for (iFace=1; iFace <= n; iFace++) {
 			for (iLevel=1; iLevel <= n; iLevel++) {
 			   for (iSlice=1; iSlice <= n; iSlice++) {
 			   		currentCube = GridArray[iFace,iLevel,iSlice];
-					currentCubeGameObject = currentCube.gameObject;
 					currentCube.SetNotesVisibility(visible);
 				}
 			}
