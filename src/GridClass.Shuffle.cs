@@ -839,12 +839,10 @@ public partial class GridClass : MonoBehaviour
     public virtual void SetNumberClue(int face, int level, int slice, int num)
     {
         CubeClass me = null;
-        GameObject symbol = null;
         isClueSetting = true ;
         me = GridArray[face,level,slice];
         me.numberKey = num;
         me.SetNumber(num);
-        symbol = me.numberSymbol;
         me.ColorNumber(Color.black);
         me.isClue = true ;
         isClueSetting = false ;
