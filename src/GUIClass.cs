@@ -929,7 +929,7 @@ using UnityScript.Lang;
 /**/				if (!doGame)
 /**/					doShowMenu = true;
 /**/			}
-/**/		if (tutorialFrame == 5)
+/**/		if (tutorialFrame == tutorialFrameCount)
 /**/		if (GUI.Button(new Rect(tutorialXe - (xPadSpace+5), tutorialYe - (yPadSpace+5), xPadSpace, yPadSpace), closeButton))
 /**/			{
 /**/				doShowTutorial = false;
@@ -2083,7 +2083,7 @@ using UnityScript.Lang;
 /**/			rectY = layerButtonCursorY;
 /**/			sliceX = (int)(1.5f*buttonSpaceW);
 /**/			layerCounter = layerPad;	// pad the labels
-/**/			for (vp = 1; vp <= 9; vp++)
+/**/			for (vp = 1; vp <= n; vp++)
 /**/			{
 /**/				layerCounter += layerLabelH + layerSpace;
 /**/				GUI.Label(new Rect(layerButtonCursorX + buttonSpaceH + sliceX, layerButtonCursorY + layerCounter, layerLabelW, layerLabelH), string.Empty+vp);

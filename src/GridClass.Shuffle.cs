@@ -58,7 +58,7 @@ public partial class GridClass : MonoBehaviour
         bool[] usedNumber = null;
         usedNumber = new bool[n + 1]; usedNumber[0] = true;
         CubeClass me = null;
-        for(int i = 1 ;i <= 9 ;i ++ ) { usedNumber [ i ] = false ; }
+        for(int i = 1 ;i <= n ;i ++ ) { usedNumber [ i ] = false ; }
 
         for (faceGroup = 1; faceGroup <= nSqrt; faceGroup++)
         {
