@@ -155,20 +155,14 @@ public partial class GridClass : MonoBehaviour {
 				for (s = 1; s <= n; s++)
 					ClearCube(f, l, s);
 
-		switch (GUIClass.GAMETYPE) {
-			case 2:
-				GeneratePuzzleStatically(solution2, puzzle2);
-				break;
-			case 3:
-				GeneratePuzzleStatically(solution3, puzzle3);
-				break;
-			case 4:
-				GeneratePuzzleStatically(solution4, puzzle4);
-				break;
-			default:
-				GeneratePuzzleStatically(solution1, puzzle1);
-				break;
-		}
+		if (GUIClass.GAMETYPE == GUIClass.MEDIUM)
+			GeneratePuzzleStatically(solution2, puzzle2);
+		else if (GUIClass.GAMETYPE == GUIClass.HARD)
+			GeneratePuzzleStatically(solution3, puzzle3);
+		else if (GUIClass.GAMETYPE == GUIClass.EXPERT)
+			GeneratePuzzleStatically(solution4, puzzle4);
+		else
+			GeneratePuzzleStatically(solution1, puzzle1);
 
 		SetShuffle(shuffleTimes, SHUFFLETYPE);
 		ShuffleGrid(shuffleTimes);
