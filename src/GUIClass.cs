@@ -460,9 +460,6 @@ using UnityScript.Lang;
 /**/	public static void SetGUIRectVisibility(int guiRectRef, Rect guiRect, bool isVisible)
 /**/	{
 /**/		guiRects[guiRectRef] = guiRect;
-/**/		if (guiRectsVisible[guiRectRef] != isVisible)
-/**/		{
-/**/		}
 /**/		guiRectsVisible[guiRectRef] = isVisible;
 /**/	}
 /**/	
