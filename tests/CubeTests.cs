@@ -68,7 +68,7 @@ namespace Tests
 
 		// ------------------------------------------------------------------ jobs
 
-		[Fact]	// Job 5
+		[Fact]
 		public void EnteredNumberShowsAndCountsWhileClueStays()
 		{
 			var s = Play.Easy();
@@ -86,7 +86,7 @@ namespace Tests
 			Assert.Equal(correct + 1, GridClass.numberCorrectCount);
 		}
 
-		[Fact]	// Job 7: Show/Hide Entry Errors
+		[Fact]	// Show/Hide Entry Errors
 		public void EntryErrorsMarkWrongNumbersOnlyWhileOn()
 		{
 			var s = Play.Easy();
@@ -107,7 +107,7 @@ namespace Tests
 			Assert.Equal(s.Grid.numberColor, cells[1].numberSymbol.renderer.material.color);
 		}
 
-		[Fact]	// Job 6
+		[Fact]
 		public void NotesAreSetRemovedAndHidden()
 		{
 			var s = Play.Easy();
@@ -125,7 +125,7 @@ namespace Tests
 			Assert.Contains("notes \"7\" (shown)", s.Run("show"));
 		}
 
-		[Fact]	// Job 7: Show Auto Notes
+		[Fact]	// Show Auto Notes
 		public void AutoNotesFollowNeighboursAndKeepPlayerRemovals()
 		{
 			var s = Play.Easy();
@@ -146,7 +146,7 @@ namespace Tests
 			Assert.DoesNotContain(removed.ToString(), NoteText(cell));
 		}
 
-		[Fact]	// Job 7: "*"
+		[Fact]	// "*"
 		public void StarFillsEveryCellWithOneNote()
 		{
 			var s = Play.Easy();
@@ -159,7 +159,7 @@ namespace Tests
 			Assert.All(single, x => Assert.Equal(x.note, x.cell.number));
 		}
 
-		[Theory]	// Job 15
+		[Theory]
 		[InlineData("winFacebookButton", "I just completed Real Sudoku3D Lite", "url: http://www.facebook.com/")]
 		[InlineData("winTwitterButton", "I won the Easy level", "url: http://twitter.com/")]
 		public void LastRightNumberWinsAndResultIsShared(string button, string result, string url)
@@ -181,7 +181,7 @@ namespace Tests
 			Assert.Contains(url, shared);
 		}
 
-		[Fact]	// Job 8 as the cell takes it: a hidden layer hides its cubes
+		[Fact]
 		public void HiddenSliceHidesItsCubesFromClicks()
 		{
 			var s = Play.Easy();
@@ -196,7 +196,7 @@ namespace Tests
 			Assert.Same(shown.gameObject, GridClass.selectedCube);
 		}
 
-		// ------------------------------------------------------------------ issue 8: Popup lists
+		// ------------------------------------------------------------------ Popup lists
 
 		[Fact]
 		public void LoadWindowLoadsTheGamePickedFromTheList()

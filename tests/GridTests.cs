@@ -19,7 +19,7 @@ namespace Tests
 		// ------------------------------------------------------------------ games
 
 		[Fact]
-		public void Job3_EasyGameShowsAValidPuzzleWithItsCluesAndTheTimerRuns()
+		public void EasyGameShowsAValidPuzzleWithItsCluesAndTheTimerRuns()
 		{
 			Session s = Play.Easy();
 
@@ -33,7 +33,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job12_RestartBringsTheSamePuzzleBackEmptyAndANewGameAnother()
+		public void RestartBringsTheSamePuzzleBackEmptyAndANewGameAnother()
 		{
 			Session s = Play.Easy();
 			string puzzle = Puzzle();
@@ -54,7 +54,7 @@ namespace Tests
 		// ------------------------------------------------------------------ save and load
 
 		[Fact]
-		public void Job13_SaveThenLoadInANewSessionBringsBackEntriesNotesSettingsAndTime()
+		public void SaveThenLoadInANewSessionBringsBackEntriesNotesSettingsAndTime()
 		{
 			Session s = Play.Easy();
 			s.Run("wait 5");
@@ -96,7 +96,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job13_AMissingSaveFileLoadsNothingAndIsLogged()
+		public void AMissingSaveFileLoadsNothingAndIsLogged()
 		{
 			Session s = Play.Easy();
 			CubeClass entry = Play.FreeCell(s);
@@ -117,7 +117,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job13_AtFiveSavesSaveWaitsForASlotAndReplacesThePickedOne()
+		public void AtFiveSavesSaveWaitsForASlotAndReplacesThePickedOne()
 		{
 			Session s = Play.Easy();
 			for (int i = 1; i <= 5; i++)
@@ -139,7 +139,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job14_AutosaveWritesItsFileAfterAMinuteOfPlay()
+		public void AutosaveWritesItsFileAfterAMinuteOfPlay()
 		{
 			Session s = Play.Easy();
 			s.Run(Menu); s.Run("click Settings"); s.Run("click Hide Timer");	// the game time runs on unseen
@@ -157,7 +157,7 @@ namespace Tests
 		// ------------------------------------------------------------------ grid motion
 
 		[Fact]
-		public void Job9_LeftDragTurnsRightDragMovesWheelZooms()
+		public void LeftDragTurnsRightDragMovesWheelZooms()
 		{
 			Session s = Play.Easy();
 			Transform grid = s.Grid.grid.transform;
@@ -177,7 +177,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job9_LockTiltStandsTheGridLevelAndKeepsItLevelAboutTheVisibleCentre()
+		public void LockTiltStandsTheGridLevelAndKeepsItLevelAboutTheVisibleCentre()
 		{
 			Session s = Play.Easy();
 			Transform grid = s.Grid.grid.transform;
@@ -195,7 +195,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job9_OnATouchBuildOneFingerRotatesAndTwoFingersSpreadZoom()
+		public void OnATouchBuildOneFingerRotatesAndTwoFingersSpreadZoom()
 		{
 			Session s = Play.Easy(go => go.GetComponent<GridClass>().enableTouch = true);
 			Transform grid = s.Grid.grid.transform;
@@ -219,7 +219,7 @@ namespace Tests
 		// ------------------------------------------------------------------ licence
 
 		[Fact]
-		public void Job16_AWrongKeyFailsAndCloseClearsTheFields()
+		public void AWrongKeyFailsAndCloseClearsTheFields()
 		{
 			Session s = Play.Start();
 			Play.CloseTutorial(s);
@@ -241,7 +241,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job16_TheKeygenCodeFailsOnTheShareware()
+		public void TheKeygenCodeFailsOnTheShareware()
 		{
 			Session s = Play.Start();
 			Play.CloseTutorial(s);
@@ -258,7 +258,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job16_ALicenceFileWithAWrongKeyLeavesTheBuildUnregistered()
+		public void ALicenceFileWithAWrongKeyLeavesTheBuildUnregistered()
 		{
 			string dataPath = Play.Start().DataPath;
 			File.WriteAllLines(Path.Combine(dataPath, GridClass.regFileName),

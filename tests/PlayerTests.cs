@@ -55,7 +55,7 @@ namespace Tests
 			return count;
 		}
 
-		// Job 1 Start + Job 19 Quit, through the built player program.
+		// Start and Quit, through the built player program.
 		[Fact]
 		public async Task PlayerProgramOpensOnMenuAndTutorialAndQuits()
 		{
@@ -83,7 +83,7 @@ namespace Tests
 			}
 		}
 
-		// Job 19 Quit from the main menu during a game.
+		// Quit from the main menu during a game.
 		[Fact]
 		public void QuitButtonStopsTheGameAndEndsThePlayer()
 		{
@@ -94,7 +94,6 @@ namespace Tests
 			Assert.False(GridClass.doGame);
 		}
 
-		// Job 2
 		[Fact]
 		public void TutorialPagesThroughFiveFramesClosesAndReopensFromHelp()
 		{
@@ -116,7 +115,6 @@ namespace Tests
 			Assert.Contains("box <tutorialImage1Lite>", reopened);
 		}
 
-		// Job 4
 		[Fact]
 		public void MediumAndHardOnTheUnregisteredBuildUpSellInsteadOfPlaying()
 		{
@@ -130,7 +128,6 @@ namespace Tests
 			Assert.False(GridClass.doGame);
 		}
 
-		// Job 7 (Show/Hide Timer)
 		[Fact]
 		public void HideTimerTakesTheTimerOutOfTheShortcutsAndShowTimerBringsItBack()
 		{
@@ -145,7 +142,6 @@ namespace Tests
 			Assert.Matches(TimerLabel, s.Run("click Show Timer"));
 		}
 
-		// Job 8, keyboard
 		[Fact]
 		public void LayerKeysHideASliceToggleAllAndEscapeShowsAll()
 		{
@@ -161,7 +157,6 @@ namespace Tests
 			Assert.Equal(0, Hidden(s));
 		}
 
-		// Job 8, on-screen buttons and toggles
 		[Fact]
 		public void LayerTogglesAndButtonsHideAndShowLayers()
 		{
@@ -175,7 +170,6 @@ namespace Tests
 			Assert.Equal(0, Hidden(s));
 		}
 
-		// Job 10
 		[Fact]
 		public void PauseStopsTheTimerAndBothResumesContinueIt()
 		{
@@ -195,7 +189,6 @@ namespace Tests
 			Assert.Equal("00:00:03", Timer(s.Run("wait 1")));
 		}
 
-		// Job 11
 		[Fact]
 		public void FullscreenAndWindowModeToggleTheScreen()
 		{
@@ -206,7 +199,6 @@ namespace Tests
 			Assert.False(Screen.fullScreen);
 		}
 
-		// Job 15 (the marketing window after a win)
 		[Fact]
 		public void DismissedWinShowsTheMarketingWindowWithRateAndBuy()
 		{
@@ -220,7 +212,6 @@ namespace Tests
 			Assert.DoesNotContain("Get Real Sudoku3D Pro!", s.Run("click dismissButton"));
 		}
 
-		// Job 17
 		[Fact]
 		public void BuyMoreRateAndOnlineHelpOpenTheirLinks()
 		{
@@ -235,7 +226,6 @@ namespace Tests
 			Assert.Contains("url: http://www.puzzle-maker.example/help.html", s.Run("click Online Help"));
 		}
 
-		// Job 18
 		[Fact]
 		public void AboutShowsVersionBuildVersionTypeAndCopyright()
 		{
@@ -246,7 +236,6 @@ namespace Tests
 			Assert.Matches(@"box ""v\d+\.\d+\.\d+ \| Build \d{4}-\d\d-\d\d \d\d:\d\d \| Lite Version - Easy puzzles only \| Copyright \(c\) 2012 \| Example Developer", about);
 		}
 
-		// Job 20
 		[Fact]
 		public void FpsLabelShowsOnlyWithFeatureFps()
 		{
@@ -255,7 +244,7 @@ namespace Tests
 			Assert.DoesNotContain("FPS:", Play.Start().Run("wait 1"));
 		}
 
-		// Job 21: an app-store Pro build
+		// An app-store Pro build
 		[Fact]
 		public void MacAppStoreProBuildIsFullAndPlaysMediumAndHard()
 		{
@@ -276,7 +265,7 @@ namespace Tests
 			Assert.Equal(GUIClass.HARD, GUIClass.GAMETYPE);
 		}
 
-		// Job 21: Lite builds other than the shareware one, their menu and links
+		// Lite builds other than the shareware one, their menu and links
 		[Theory]
 		[InlineData(1, Download, Download, "http://www.bigfishgames.com/online-games/index.html?", false)]
 		[InlineData(6, "http://itunes.apple.com/us/app/real-sudoku3d-pro/idMAC_PRO_APP_ID?ls=1&mt=12",
