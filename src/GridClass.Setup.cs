@@ -525,8 +525,8 @@ public partial class GridClass : MonoBehaviour {
 	public virtual bool GeneratePuzzleRecursive(int face, int level, int slice) {
 		int f = 0, l = 0, s = 0;
 		int[] tryOrder;
-		CubeClass cc = null, ccc = null, cco = null;
-		CubeClass cscco = null;
+		CubeClass cube = null, sliceCube = null, faceCube = null;
+		CubeClass levelCube = null;
 		bool foundNumberKey = false, foundNumberKeyFace = false;
 		bool keyDrawn = false;
 		int numberKey = 0;
@@ -543,16 +543,16 @@ public partial class GridClass : MonoBehaviour {
 		while (!foundNumberKey) {
 			while (!foundNumberKeyFace ) {
 				while (!keyDrawn) {
-					cc = GridArray[face, level, slice];
+					cube = GridArray[face, level, slice];
 					// Every key was tried here: the cell clears its tries and the caller steps back.
-					if (System.Array.IndexOf(cc.tried, 0, 1) < 0) {
-						System.Array.Clear(cc.tried, 0, cc.tried.Length);
+					if (System.Array.IndexOf(cube.tried, 0, 1) < 0) {
+						System.Array.Clear(cube.tried, 0, cube.tried.Length);
 						return false;
 					}
 					numberKey = Random.Range(1, n+1);
 					// tried[k] == 0 means key k has not yet been tried at this cell. A rejected or
 					// accepted key is marked by storing the key itself in its slot.
-					if (cc.tried[numberKey] == 0) {
+					if (cube.tried[numberKey] == 0) {
 						keyDrawn = true;
 						foundNumberKeyFace = true;
 						Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ") try: " + numberKey);
@@ -562,9 +562,9 @@ public partial class GridClass : MonoBehaviour {
 				// Any clash in the row clears both flags, so the outer loop draws a new key. The
 				// level and face checks below then run only if this one passed.
 				for (s = 1; s < slice; s++) {
-					ccc = GridArray[face, level, s];
-					if (ccc.numberKey == numberKey) {
-						cc.tried[numberKey] = numberKey;
+					sliceCube = GridArray[face, level, s];
+					if (sliceCube.numberKey == numberKey) {
+						cube.tried[numberKey] = numberKey;
 						keyDrawn = false;
 						foundNumberKeyFace = false;
 					}
@@ -572,9 +572,9 @@ public partial class GridClass : MonoBehaviour {
 				
 				if (foundNumberKeyFace) {
 					for (l = 1; l < level; l++) {
-						cscco = GridArray[face, l, slice];
-						if (cscco.numberKey == numberKey) {
-							cc.tried[numberKey] = numberKey;
+						levelCube = GridArray[face, l, slice];
+						if (levelCube.numberKey == numberKey) {
+							cube.tried[numberKey] = numberKey;
 							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
@@ -583,19 +583,19 @@ public partial class GridClass : MonoBehaviour {
 					
 				if (foundNumberKeyFace) {
 					for (f = 1; f < face; f++) {
-						cco = GridArray[f, level, slice];
-						if (cco.numberKey == numberKey) {
-							cc.tried[numberKey] = numberKey;
+						faceCube = GridArray[f, level, slice];
+						if (faceCube.numberKey == numberKey) {
+							cube.tried[numberKey] = numberKey;
 							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
 					}
 				}
 				if (foundNumberKeyFace) {
-					cc.tried[numberKey] = numberKey;
+					cube.tried[numberKey] = numberKey;
 					// Slot 0 of tried is not a key slot. It records the last key accepted here.
-					cc.tried[0] = numberKey;
-					cc.numberKey = numberKey;
+					cube.tried[0] = numberKey;
+					cube.numberKey = numberKey;
 					Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ") try: " + numberKey + " SUCCEEDED");
 				}
 			}
