@@ -524,16 +524,11 @@ public partial class GridClass : MonoBehaviour {
 	/// </summary>
 	public virtual bool GeneratePuzzleRecursive(int face, int level, int slice) {
 		int f = 0, l = 0, s = 0;
-		int[] tryOrder;
 		CubeClass cube = null, sliceCube = null, faceCube = null;
 		CubeClass levelCube = null;
 		bool foundNumberKey = false, foundNumberKeyFace = false;
 		bool keyDrawn = false;
 		int numberKey = 0;
-		
-		tryOrder = new int[n+1];
-		for (f = 0; f <= n; f++) 
-			tryOrder[f] = 0;
 		
 		if (seed != 0 && face == 1 && level == 1 && slice == 1)	// once, at the first cell of the fill
 			Random.seed = seed;
