@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>GridClass jobs: games (3, 12), save and load (13, 14), grid motion (9) and the
-	/// licence (16), then the rules they rest on (shuffle, CheckFit, daily puzzles).</summary>
+	/// <summary>GridClass jobs: games, save and load, grid motion and the
+	/// licence, then the rules they rest on (shuffle, CheckFit, daily puzzles).</summary>
 	public class GridTests
 	{
 		const string Menu = "click Real Sudoku3D Lite";

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The jobs of shared/DESIGN.md that run through GUIClass, driven as the player drives them.</summary>
+	/// <summary>The jobs that run through GUIClass, driven as the player drives them.</summary>
 	public class PlayerTests
 	{
 		internal const string Download = "http://www.puzzle-maker.example/download.html";
