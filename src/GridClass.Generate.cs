@@ -328,9 +328,9 @@ public partial class GridClass: MonoBehaviour {
 	
 	public virtual bool GeneratePuzzleByFaceLevelSlice()
 	{
-		int head = 1;
-		int body = 1;
-		int tail = 1;
+		int face = 1;
+		int level = 1;
+		int slice = 1;
 		int i;
 		bool isDone = false;
 		bool isFinished = false;
@@ -340,36 +340,36 @@ public partial class GridClass: MonoBehaviour {
 		int placeMaxMark = 0;
 
 		Debug.Log("Grid.GeneratePuzzle()");
-		while (!isDone && head <= n)
+		while (!isDone && face <= n)
 		{
-			while (!isDone && body <= n)
+			while (!isDone && level <= n)
 			{
-				while (!isDone && tail <= n)
+				while (!isDone && slice <= n)
 				{
 					// All moves, wrapping included, happen inside this innermost loop; the outer
 					// loops only stop it once a bound or isDone is reached.
-					if (!GeneratePuzzleCube(head, body, tail))
+					if (!GeneratePuzzleCube(face, level, slice))
 					{
 						// Each step is logged as x*1000 + y*100 + z*10, plus 1 for a success, so
 						// cell (2,3,4) succeeding gives 2341. Codes stay distinct only while every
 						// coordinate is a single digit.
-						place.Add(head * 1000 + body * 100 + tail * 10); // 0 descent
+						place.Add(face * 1000 + level * 100 + slice * 10); // 0 descent
 						// On failure the walk goes back one cell in z-fastest order, wrapping to
 						// the last z of the previous level or face. Failing at (1,1,1) ends the
 						// walk unsuccessfully.
-						if (tail > 1) tail--;
+						if (slice > 1) slice--;
 						else 
-							if (body > 1)
+							if (level > 1)
 							{
-								body--;
-								tail = n;
+								level--;
+								slice = n;
 							}
 							else
-								if (head > 1) 
+								if (face > 1) 
 								{
-									head--;
-									tail = n;
-									body = n;
+									face--;
+									slice = n;
+									level = n;
 								}
 								else
 								{
@@ -380,20 +380,20 @@ public partial class GridClass: MonoBehaviour {
 					}
 					else
 					{
-						place.Add(head * 1000 + body * 100 + tail * 10 + 1);//1 ascent
-						if (tail < n) tail++;
+						place.Add(face * 1000 + level * 100 + slice * 10 + 1);//1 ascent
+						if (slice < n) slice++;
 						else 
-							if (body < n)
+							if (level < n)
 							{
-								body++;
-								tail = 1;
+								level++;
+								slice = 1;
 							}
 							else
-								if (head < n) 
+								if (face < n) 
 								{
-									head++;
-									body = 1;
-									tail = 1;
+									face++;
+									level = 1;
+									slice = 1;
 								}
 								else
 								{
@@ -412,9 +412,9 @@ public partial class GridClass: MonoBehaviour {
 						placeMax = place[placeLength];
 						placeMaxMark = placeLength;
 					}
-				}//end tail getting smaller
-			}//end body getting smaller
-		} //end head getting smaller
+				}//end slice getting smaller
+			}//end level getting smaller
+		} //end face getting smaller
 
 		Debug.Log("Grid.GeneratePuzzle: success=" + isFinished);
 		return isFinished;
@@ -465,35 +465,35 @@ public partial class GridClass: MonoBehaviour {
 	/// </summary>
 	public virtual bool GeneratePuzzleRegionWithBacktrace(int fs, int ls, int ss, int fe, int le, int se)
 	{
-		int head = fs;
-		int body = ls;
-		int tail = ss;
+		int face = fs;
+		int level = ls;
+		int slice = ss;
 		bool isFinished = false;
 		bool isSucceeded = false;
 		
 		Debug.Log("Grid.GeneratePuzzleRegionWithBacktrace(" + fs + ", " + ls + ", " + ss + ", " + fe + ", " + le + ", " + se + ") Start");
-		while (!isFinished && head <= fe)
+		while (!isFinished && face <= fe)
 		{
-			while (!isFinished && body <= le)
+			while (!isFinished && level <= le)
 			{
-				while (!isFinished && tail <= se)
+				while (!isFinished && slice <= se)
 				{
-					if (!GeneratePuzzleCube(head, body, tail))
+					if (!GeneratePuzzleCube(face, level, slice))
 					{
-						history.Add(head * 1000 + body * 100 + tail * 10); // 0 descent
-						if (tail > ss) tail--;
+						history.Add(face * 1000 + level * 100 + slice * 10); // 0 descent
+						if (slice > ss) slice--;
 						else 
-							if (body > ls)
+							if (level > ls)
 							{
-								body--;
-								tail = se;
+								level--;
+								slice = se;
 							}
 							else
-								if (head > fs) 
+								if (face > fs) 
 								{
-									head--;
-									tail = se;
-									body = le;
+									face--;
+									slice = se;
+									level = le;
 								}
 								else
 								{
@@ -504,20 +504,20 @@ public partial class GridClass: MonoBehaviour {
 					}
 					else
 					{
-						history.Add(head * 1000 + body * 100 + tail * 10 + 1);//1 ascent
-						if (tail < se) tail++;
+						history.Add(face * 1000 + level * 100 + slice * 10 + 1);//1 ascent
+						if (slice < se) slice++;
 						else 
-							if (body < le)
+							if (level < le)
 							{
-								body++;
-								tail = ss;
+								level++;
+								slice = ss;
 							}
 							else
-								if (head < fe) 
+								if (face < fe) 
 								{
-									head++;
-									body = ls;
-									tail = ss;
+									face++;
+									level = ls;
+									slice = ss;
 								}
 								else
 								{
@@ -536,9 +536,9 @@ public partial class GridClass: MonoBehaviour {
 						historyMax = history[historyLength];
 						historyMaxI = historyLength;
 					}
-				}//end tail getting smaller
-			}//end body getting smaller
-		} //end head getting smaller
+				}//end slice getting smaller
+			}//end level getting smaller
+		} //end face getting smaller
 		Debug.Log("Grid.GeneratePuzzleRegionWithBacktrace(" 
 			+ fs + ", " + ls + ", " + ss + ", " 
 			+ fe + ", " + le + ", " + se 
