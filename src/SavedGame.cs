@@ -360,7 +360,7 @@ public class SavedGame
         int f, c, sub;
         string strNums, strNotes, strRemovedNotes;
         string inputLine;
-        string testLine1;
+        string value;
         int p;
         string[] lineList;  // The variables within each line that describe parts of the face of the cube
 
@@ -388,92 +388,92 @@ public class SavedGame
             if (inputLine.IndexOf("GT=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                gameType = System.Convert.ToInt32(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                gameType = System.Convert.ToInt32(value);
             }
             // Game seed
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("GS=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                gameSeed = System.Convert.ToString(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                gameSeed = System.Convert.ToString(value);
             }
             // Shuffle steps
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("SS=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
+                value = inputLine.Substring(p + 1).Trim();
                 // ToInt16 limits the shuffle step count to the range -32768..32767; a larger value
                 // throws and the load fails.
-                shuffleSteps = System.Convert.ToInt16(testLine1);
+                shuffleSteps = System.Convert.ToInt16(value);
             }
             // Saved game time
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("ET=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                elapsedTime = (float)System.Convert.ToDouble(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                elapsedTime = (float)System.Convert.ToDouble(value);
             }
             // showTimer
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("ST=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
+                value = inputLine.Substring(p + 1).Trim();
                 // Convert.ToBoolean accepts the "True"/"False" text that the writer produces from
                 // a bool.
-                showTimer = System.Convert.ToBoolean(testLine1);
+                showTimer = System.Convert.ToBoolean(value);
             }
             // showAutoNotes
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("SAN=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                showAutoNotes = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                showAutoNotes = System.Convert.ToBoolean(value);
             }
             // usedAutoNotes
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("UAN=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                usedAutoNotes = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                usedAutoNotes = System.Convert.ToBoolean(value);
             }
             // showNotes
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("SN=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                showNotes = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                showNotes = System.Convert.ToBoolean(value);
             }
             // showEntryErrors
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("SEE=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                showEntryErrors = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                showEntryErrors = System.Convert.ToBoolean(value);
             }
             // usedErrorDetection
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("UED=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                usedErrorDetection = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                usedErrorDetection = System.Convert.ToBoolean(value);
             }
             // lockTilt
             inputLine = file_in.ReadLine();
             if (inputLine.IndexOf("LT=") >= 0)
             {
                 p = inputLine.IndexOf("=");
-                testLine1 = inputLine.Substring(p + 1).Trim();
-                lockTilt = System.Convert.ToBoolean(testLine1);
+                value = inputLine.Substring(p + 1).Trim();
+                lockTilt = System.Convert.ToBoolean(value);
             }
 
             // Numbers, notes, removed notes
@@ -490,8 +490,8 @@ public class SavedGame
                 if (inputLine.IndexOf("FNums" + f + "=") >= 0)
                 {
                     p = inputLine.IndexOf("=");
-                    testLine1 = inputLine.Substring(p + 1).Trim();
-                    strNums = System.Convert.ToString(testLine1);
+                    value = inputLine.Substring(p + 1).Trim();
+                    strNums = System.Convert.ToString(value);
                 }
 
                 // Notes
@@ -499,8 +499,8 @@ public class SavedGame
                 if (inputLine.IndexOf("FNotes" + f + "=") >= 0)
                 {
                     p = inputLine.IndexOf("=");
-                    testLine1 = inputLine.Substring(p + 1).Trim();
-                    strNotes = System.Convert.ToString(testLine1);
+                    value = inputLine.Substring(p + 1).Trim();
+                    strNotes = System.Convert.ToString(value);
                 }
 
                 // Removed notes
@@ -508,8 +508,8 @@ public class SavedGame
                 if (inputLine.IndexOf("FRemNotes" + f + "=") >= 0)
                 {
                     p = inputLine.IndexOf("=");
-                    testLine1 = inputLine.Substring(p + 1).Trim();
-                    strRemovedNotes = System.Convert.ToString(testLine1);
+                    value = inputLine.Substring(p + 1).Trim();
+                    strRemovedNotes = System.Convert.ToString(value);
                 }
 
                 // Sort as we read cubes and put them into a usable (n * n) = cols/rows, not 0 based
