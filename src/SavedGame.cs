@@ -397,7 +397,7 @@ public class SavedGame
             {
                 p = inputLine.IndexOf("=");
                 value = inputLine.Substring(p + 1).Trim();
-                gameSeed = System.Convert.ToString(value);
+                gameSeed = value;
             }
             // Shuffle steps
             inputLine = file_in.ReadLine();
@@ -491,7 +491,7 @@ public class SavedGame
                 {
                     p = inputLine.IndexOf("=");
                     value = inputLine.Substring(p + 1).Trim();
-                    strNums = System.Convert.ToString(value);
+                    strNums = value;
                 }
 
                 // Notes
@@ -500,7 +500,7 @@ public class SavedGame
                 {
                     p = inputLine.IndexOf("=");
                     value = inputLine.Substring(p + 1).Trim();
-                    strNotes = System.Convert.ToString(value);
+                    strNotes = value;
                 }
 
                 // Removed notes
@@ -509,7 +509,7 @@ public class SavedGame
                 {
                     p = inputLine.IndexOf("=");
                     value = inputLine.Substring(p + 1).Trim();
-                    strRemovedNotes = System.Convert.ToString(value);
+                    strRemovedNotes = value;
                 }
 
                 // Sort as we read cubes and put them into a usable (n * n) = cols/rows, not 0 based
