@@ -51,7 +51,7 @@ public partial class GridClass : MonoBehaviour
         int fromFace = 0; int fromFaceEnd = 0;
         int fromLevel = 0; int fromLevelEnd = 0;
         int fromSlice = 0; int fromSliceEnd = 0;
-        int S0 = 0; int S1 = 0; int S2 = 0;
+        int blockFace = 0; int blockLevel = 0; int blockSlice = 0;
         bool fits = false ;
         bool alreadyVisited = false;
         int direction = NONE;
@@ -68,12 +68,12 @@ public partial class GridClass : MonoBehaviour
                 {
                     for (sliceGroup = 1; sliceGroup <= nSqrt; sliceGroup++)
                     {
-                        // S0 is the face index, and S1 and S2 are the first level and slice of the
-                        // block. With nSqrt = 3, faceGroup 2, face 3 and levelGroup 3, S0 = 6 and
-                        // S1 = 7.
-                        S0 = (int)((faceGroup-1) * nSqrt + face);
-                        S1 = (int)((levelGroup-1) * nSqrt + 1);
-                        S2 = (int)((sliceGroup-1) * nSqrt + 1);
+                        // blockFace is the face index, and blockLevel and blockSlice are the first
+                        // level and slice of the block. With nSqrt = 3, faceGroup 2, face 3 and
+                        // levelGroup 3, blockFace = 6 and blockLevel = 7.
+                        blockFace = (int)((faceGroup-1) * nSqrt + face);
+                        blockLevel = (int)((levelGroup-1) * nSqrt + 1);
+                        blockSlice = (int)((sliceGroup-1) * nSqrt + 1);
 
                         // Exactly one branch below runs for each block: this seed block, a copy
                         // from the block to the left, from the block above, from the previous
@@ -109,21 +109,21 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = S0;
-                                x1 = S0;
-                                y0 = S1 + levelOffset - 1;
+                                x0 = blockFace;
+                                x1 = blockFace;
+                                y0 = blockLevel + levelOffset - 1;
                                 y1 = y0;
-                                z0 = S2;
+                                z0 = blockSlice;
                                 z1 = (int)(z0 + nSqrt - 1);
-                                fromFace = S0;
+                                fromFace = blockFace;
                                 fromFaceEnd = fromFace;
-                                // Target row S1+levelOffset-1 takes source row S1+levelOffset, and
-                                // the last row wraps to S1. The rows of the block to the left
-                                // therefore move up one level. With nSqrt = 3 and S1 = 4, rows
-                                // 4,5,6 take 5,6,4.
-                                fromLevel = (int)(S1 + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
+                                // Target row blockLevel+levelOffset-1 takes source row
+                                // blockLevel+levelOffset, and the last row wraps to blockLevel. The
+                                // rows of the block to the left therefore move up one level. With
+                                // nSqrt = 3 and blockLevel = 4, rows 4,5,6 take 5,6,4.
+                                fromLevel = (int)(blockLevel + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
                                 fromLevelEnd = fromLevel;
-                                fromSlice = (int)((S2 - nSqrt ));
+                                fromSlice = (int)((blockSlice - nSqrt ));
                                 fromSliceEnd = (int)(fromSlice + nSqrt - 1);
                                 this.TransformLine(fromFace, fromLevel, fromSlice, fromFaceEnd, fromLevelEnd, fromSliceEnd, x0, y0, z0, x1, y1, z1, true);
                             }
@@ -132,19 +132,19 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (sliceOffset = 1; sliceOffset <= nSqrt; sliceOffset++)
                             {
-                                x0 = S0;
-                                x1 = S0;
-                                z0 = S2 + sliceOffset - 1;
+                                x0 = blockFace;
+                                x1 = blockFace;
+                                z0 = blockSlice + sliceOffset - 1;
                                 z1 = z0;
-                                y0 = S1;
+                                y0 = blockLevel;
                                 y1 = (int)(y0 + nSqrt - 1);
-                                fromFace = S0;
+                                fromFace = blockFace;
                                 fromFaceEnd = fromFace;
                                 // Same one-step shift on columns, copied from the block one level
-                                // band up. With nSqrt = 3 and S2 = 1, columns 1,2,3 take 2,3,1.
-                                fromSlice = (int)(S2 + sliceOffset + (sliceOffset == nSqrt ? - nSqrt : 0 ));
+                                // band up. With nSqrt = 3 and blockSlice = 1, columns 1,2,3 take 2,3,1.
+                                fromSlice = (int)(blockSlice + sliceOffset + (sliceOffset == nSqrt ? - nSqrt : 0 ));
                                 fromSliceEnd = fromSlice;
-                                fromLevel = (int)((S1 - nSqrt ));
+                                fromLevel = (int)((blockLevel - nSqrt ));
                                 fromLevelEnd = (int)(fromLevel + nSqrt - 1);
                                 this.TransformLine(fromFace, fromLevel, fromSlice, fromFaceEnd, fromLevelEnd, fromSliceEnd, x0, y0, z0, x1, y1, z1, true);
                             }
@@ -153,17 +153,17 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = S0;
-                                x1 = S0;
-                                y0 = S1 + levelOffset - 1;
+                                x0 = blockFace;
+                                x1 = blockFace;
+                                y0 = blockLevel + levelOffset - 1;
                                 y1 = y0;
-                                z0 = S2;
+                                z0 = blockSlice;
                                 z1 = (int)(z0 + nSqrt - 1);
-                                fromFace = S0 - 1;
+                                fromFace = blockFace - 1;
                                 fromFaceEnd = fromFace;
-                                fromLevel = (int)(S1 + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
+                                fromLevel = (int)(blockLevel + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
                                 fromLevelEnd = fromLevel;
-                                fromSlice = S2;
+                                fromSlice = blockSlice;
                                 fromSliceEnd = (int)(fromSlice + nSqrt - 1);
                                 // Copied from the previous face without a fit check. RotateLine
                                 // then shifts the row by one and checks each value it places, so
@@ -177,19 +177,19 @@ public partial class GridClass : MonoBehaviour
                         {
                             for (levelOffset = 1; levelOffset <= nSqrt; levelOffset++)
                             {
-                                x0 = S0;
-                                x1 = S0;
-                                y0 = S1 + levelOffset - 1;
+                                x0 = blockFace;
+                                x1 = blockFace;
+                                y0 = blockLevel + levelOffset - 1;
                                 y1 = y0;
-                                z0 = S2;
+                                z0 = blockSlice;
                                 z1 = (int)(z0 + nSqrt - 1);
                                 // The first face of a later face group copies, with the same row
                                 // shift, from the first face of the previous group.
-                                fromFace = (int)(S0  - nSqrt);
+                                fromFace = (int)(blockFace  - nSqrt);
                                 fromFaceEnd = fromFace;
-                                fromLevel = (int)(S1 + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
+                                fromLevel = (int)(blockLevel + levelOffset + (levelOffset == nSqrt ? - nSqrt : 0 ));
                                 fromLevelEnd = fromLevel;
-                                fromSlice = S2;
+                                fromSlice = blockSlice;
                                 fromSliceEnd = (int)(fromSlice + nSqrt - 1);
                                 this.TransformLine(fromFace, fromLevel, fromSlice, fromFaceEnd, fromLevelEnd, fromSliceEnd, x0, y0, z0, x1, y1, z1, true);
                             }
