@@ -381,7 +381,7 @@ namespace Tests
 
 		// ------------------------------------------------------------------ helpers
 
-		static CubeClass[] Cells()
+		internal static CubeClass[] Cells()
 		{
 			return Enumerable.Range(0, 729).Select(i => GridClass.GridArray[i / 81 + 1, i / 9 % 9 + 1, i % 9 + 1]).ToArray();
 		}

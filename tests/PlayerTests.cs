@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Player;
@@ -259,10 +260,12 @@ namespace Tests
 			s.Run("click Medium Game");
 			Assert.True(GridClass.doGame);
 			Assert.Equal(GUIClass.MEDIUM, GUIClass.GAMETYPE);
+			Assert.Equal(140, GridTests.Cells().Count(c => c.isClue));
 			s.Run("click Real Sudoku3D Pro");
 			s.Run("click Play Game");
 			s.Run("click Hard Game");
 			Assert.Equal(GUIClass.HARD, GUIClass.GAMETYPE);
+			Assert.Equal(110, GridTests.Cells().Count(c => c.isClue));
 		}
 
 		// Lite builds other than the shareware one, their menu and links
