@@ -524,8 +524,8 @@ public partial class GridClass : MonoBehaviour {
 	/// </summary>
 	public virtual bool GeneratePuzzleRecursive(int face, int level, int slice) {
 		int f = 0, l = 0, s = 0;
-		CubeClass cube = null, sliceCube = null, faceCube = null;
-		CubeClass levelCube = null;
+		CubeClass cell = null, sliceCell = null, faceCell = null;
+		CubeClass levelCell = null;
 		bool foundNumberKey = false, foundNumberKeyFace = false;
 		bool keyDrawn = false;
 		int numberKey = 0;
@@ -538,16 +538,16 @@ public partial class GridClass : MonoBehaviour {
 		while (!foundNumberKey) {
 			while (!foundNumberKeyFace ) {
 				while (!keyDrawn) {
-					cube = GridArray[face, level, slice];
+					cell = GridArray[face, level, slice];
 					// Every key was tried here: the cell clears its tries and the caller steps back.
-					if (System.Array.IndexOf(cube.tried, 0, 1) < 0) {
-						System.Array.Clear(cube.tried, 0, cube.tried.Length);
+					if (System.Array.IndexOf(cell.tried, 0, 1) < 0) {
+						System.Array.Clear(cell.tried, 0, cell.tried.Length);
 						return false;
 					}
 					numberKey = Random.Range(1, n+1);
 					// tried[k] == 0 means key k has not yet been tried at this cell. A rejected or
 					// accepted key is marked by storing the key itself in its slot.
-					if (cube.tried[numberKey] == 0) {
+					if (cell.tried[numberKey] == 0) {
 						keyDrawn = true;
 						foundNumberKeyFace = true;
 						Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ") try: " + numberKey);
@@ -557,9 +557,9 @@ public partial class GridClass : MonoBehaviour {
 				// Any clash in the row clears both flags, so the outer loop draws a new key. The
 				// level and face checks below then run only if this one passed.
 				for (s = 1; s < slice; s++) {
-					sliceCube = GridArray[face, level, s];
-					if (sliceCube.numberKey == numberKey) {
-						cube.tried[numberKey] = numberKey;
+					sliceCell = GridArray[face, level, s];
+					if (sliceCell.numberKey == numberKey) {
+						cell.tried[numberKey] = numberKey;
 						keyDrawn = false;
 						foundNumberKeyFace = false;
 					}
@@ -567,9 +567,9 @@ public partial class GridClass : MonoBehaviour {
 				
 				if (foundNumberKeyFace) {
 					for (l = 1; l < level; l++) {
-						levelCube = GridArray[face, l, slice];
-						if (levelCube.numberKey == numberKey) {
-							cube.tried[numberKey] = numberKey;
+						levelCell = GridArray[face, l, slice];
+						if (levelCell.numberKey == numberKey) {
+							cell.tried[numberKey] = numberKey;
 							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
@@ -578,19 +578,19 @@ public partial class GridClass : MonoBehaviour {
 					
 				if (foundNumberKeyFace) {
 					for (f = 1; f < face; f++) {
-						faceCube = GridArray[f, level, slice];
-						if (faceCube.numberKey == numberKey) {
-							cube.tried[numberKey] = numberKey;
+						faceCell = GridArray[f, level, slice];
+						if (faceCell.numberKey == numberKey) {
+							cell.tried[numberKey] = numberKey;
 							keyDrawn = false;
 							foundNumberKeyFace = false;
 						}
 					}
 				}
 				if (foundNumberKeyFace) {
-					cube.tried[numberKey] = numberKey;
+					cell.tried[numberKey] = numberKey;
 					// Slot 0 of tried is not a key slot. It records the last key accepted here.
-					cube.tried[0] = numberKey;
-					cube.numberKey = numberKey;
+					cell.tried[0] = numberKey;
+					cell.numberKey = numberKey;
 					Debug.Log("Grid.GeneratePuzzleRecursive(" + face + ", " + level + ", " + slice + ") try: " + numberKey + " SUCCEEDED");
 				}
 			}
