@@ -18,21 +18,21 @@ public partial class GridClass : MonoBehaviour
             {
                 for (z = 1 ;z <= n ;z ++ )
                 {
-                    CubeClass me = GridArray[y,x,z];
-                    if (me.isVisible && me.number == 0 && me.noteCount == 1 )
+                    CubeClass cell = GridArray[y,x,z];
+                    if (cell.isVisible && cell.number == 0 && cell.noteCount == 1 )
                     {
                         note = 1 ;
                         // A note counts only when notes[k] == k. If none matches, note ends at n +
                         // 1 and the cell stays empty.
-                        for (; note <= n ;note ++ ) { if (me.notes[note] == note) { break ; } }
-                        if ((1 <= note  &&  note <= n )) { me.SetNumber(me.notes[note]); }
+                        for (; note <= n ;note ++ ) { if (cell.notes[note] == note) { break ; } }
+                        if ((1 <= note  &&  note <= n )) { cell.SetNumber(cell.notes[note]); }
                         // makesError is set fresh for every candidate cell, so an earlier error
                         // does not carry over.
-                        if (me.number > 0 && me.number != me.numberKey ) { makesError = true; }
+                        if (cell.number > 0 && cell.number != cell.numberKey ) { makesError = true; }
                         else { makesError = false; }
                         if (doErrorDetection)
                         {
-                            if (makesError) { me.DisplayError(doErrorDetection); }
+                            if (makesError) { cell.DisplayError(doErrorDetection); }
                         }
                     }
                 }
@@ -57,7 +57,7 @@ public partial class GridClass : MonoBehaviour
         int direction = NONE;
         bool[] usedNumber = null;
         usedNumber = new bool[n + 1]; usedNumber[0] = true;
-        CubeClass me = null;
+        CubeClass cell = null;
         for(int i = 1 ;i <= n ;i ++ ) { usedNumber [ i ] = false ; }
 
         for (faceGroup = 1; faceGroup <= nSqrt; faceGroup++)
@@ -94,12 +94,12 @@ public partial class GridClass : MonoBehaviour
                                     // end, because every entry would be true.
                                     while (usedNumber[availableNum]) { availableNum = UnityEngine.Random.Range(1, n + 1); }
                                     usedNumber[availableNum] = true;
-                                    me = GridArray[1, level, slice];
+                                    cell = GridArray[1, level, slice];
                                     fits = this.CheckFit(availableNum, 1, level, slice, alreadyVisited, NUMBER_KEY) ;
                                     if (fits)
                                     {
-                                        me.numberKey = availableNum;
-                                        me.SetNumber(availableNum);
+                                        cell.numberKey = availableNum;
+                                        cell.SetNumber(availableNum);
                                     }
                                     else { UnityEngine.Debug.LogError("GeneratePuzzleDeterministically: ERROR: Failed to find fit on first facet of first face!"); }
                                 }
@@ -354,7 +354,7 @@ public partial class GridClass : MonoBehaviour
         int sign = 0 ;
         int cycle = 0 ;
         int index = 0 ;
-        CubeClass me = null;
+        CubeClass cell = null;
         int[] numberArray = null;
         bool hasClue = false ;
         if (faceStart != faceEnd) { LINETYPE = FILE ; lineLength = faceEnd - faceStart + 1 ; }
@@ -370,12 +370,12 @@ public partial class GridClass : MonoBehaviour
             if (LINETYPE == ROW) { z = sliceStart  + cycle; }
             if (LINETYPE == COLUMN) { y = levelStart  + cycle; }
             if (LINETYPE == FILE) { x = faceStart  + cycle; }
-            me = GridArray[x,y,z];
-            numberArray[cycle + 1] = me.numberKey;
+            cell = GridArray[x,y,z];
+            numberArray[cycle + 1] = cell.numberKey;
             // The whole line is cleared before the refill, so CheckFit during the refill sees only
             // values already placed in this pass, not the old ones.
-            me.numberKey = 0;
-            me.SetNumber(0);
+            cell.numberKey = 0;
+            cell.SetNumber(0);
         }
         if (direction == POSITIVE) { sign = - 1 ; }
         else if (direction == NEGATIVE) { sign = 1; }
@@ -385,7 +385,7 @@ public partial class GridClass : MonoBehaviour
             if (LINETYPE == ROW) { z = sliceStart  + cycle; }
             if (LINETYPE == COLUMN) { y = levelStart  + cycle; }
             if (LINETYPE == FILE) { x = faceStart  + cycle; }
-            me = GridArray[x,y,z];
+            cell = GridArray[x,y,z];
             index = cycle + 1;
             // The buffer is 1-based. With sign +1 the last cell wraps to slot 1, and with sign -1
             // the first cell wraps to slot lineLength. With lineLength 3 and NEGATIVE, the cells
@@ -396,8 +396,8 @@ public partial class GridClass : MonoBehaviour
 
             if (!checkFit || this.CheckFit(numberArray[Y0], x,y,z, hasClue, NUMBER_KEY))
             {
-                me.numberKey = numberArray[index + sign];
-                me.SetNumber(me.numberKey);
+                cell.numberKey = numberArray[index + sign];
+                cell.SetNumber(cell.numberKey);
             }
             else { UnityEngine.Debug.LogError("Grid.RotateLine: ERROR: Proposed number does not fit with previously existing values!"); }
         }
@@ -415,7 +415,7 @@ public partial class GridClass : MonoBehaviour
         char hexA = default(char);char hexB = default(char);char hexC = default(char);
         string RandomSeed = null;
         string hashSequence = null;
-        ShuffleStep me = null;
+        ShuffleStep step = null;
 
         // Each step uses three hex characters, and 40 is the length of one SHA-1 hex digest.
         // times*3/40 is integer division, and the +1 covers the remainder. With times =
@@ -521,9 +521,9 @@ public partial class GridClass : MonoBehaviour
                 default:
                     break;
             }
-            me = new ShuffleStep(A, B, C);
+            step = new ShuffleStep(A, B, C);
             // x runs 1, 4, 7, ..., so (x + 2) / 3 gives step indices 1, 2, 3, ...
-            shuffle[(x + 2) / 3 ] = me;
+            shuffle[(x + 2) / 3 ] = step;
         }
     }
 
@@ -535,51 +535,51 @@ public partial class GridClass : MonoBehaviour
     {
         int x = 0;int type = 0;
         int A = 0;int B = 0;
-        ShuffleStep me = null;
+        ShuffleStep step = null;
         if (debugShuffleGrid) { UnityEngine.Debug.Log("Grid.ShuffleGrid: BEGIN shuffling " + times + " times"); }
         isShuffling = true ;
         for (x = 1; x <= times; x++)
         {
-            me = shuffle[x];
-            type = me.shuffleType;
+            step = shuffle[x];
+            type = step.shuffleType;
             if (debugShuffleGrid) { UnityEngine.Debug.Log("Grid.ShuffleGrid: Shuffle step " + x + " type " + type); }
             try
             {
                 switch (type)
                 {
                     case 1:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridNumbers(A, B);
                         break;
                     case 2:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridSlices(A, B);
                         break;
                     case 3:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridLevels(A, B);
                         break;
                     case 4:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridFaces(A, B);
                         break;
                     case 5:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridSliceGroups(A, B);
                         break;
                     case 6:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridLevelGroups(A, B);
                         break;
                     case 7:
-                        A = me.valA;
-                        B = me.valB;
+                        A = step.valA;
+                        B = step.valB;
                         this.ShuffleGridFaceGroups(A, B);
                         break;
                     default:
@@ -602,22 +602,22 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridNumbers(int numA, int numB)
     {
         int x = 0;int y = 0;int z = 0;
-        CubeClass me = null;
+        CubeClass cell = null;
         for (x = 1; x <= n; x++)
         {
             for (y = 1; y <= n; y++)
             {
                 for (z = 1; z <= n; z++)
                 {
-                    me = GridArray[x,y,z];
-                    if (me.numberKey == numA)
+                    cell = GridArray[x,y,z];
+                    if (cell.numberKey == numA)
                     {
-                        if (me.isClue) { this.SetNumberClue(x, y, z, numB); }
+                        if (cell.isClue) { this.SetNumberClue(x, y, z, numB); }
                         else { this.SetNumberKey(x, y, z, numB); }
                     }
-                    else if (me.numberKey == numB)
+                    else if (cell.numberKey == numB)
                     {
-                        if (me.isClue) { this.SetNumberClue(x, y, z, numA); }
+                        if (cell.isClue) { this.SetNumberClue(x, y, z, numA); }
                         else { this.SetNumberKey(x, y, z, numA); }
                     }
                 }
@@ -631,8 +631,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridSlices(int sliceA, int sliceB)
     {
         int face = 0;int level = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -640,14 +640,14 @@ public partial class GridClass : MonoBehaviour
         {
             for (level = 1; level <= n; level++)
             {
-                meA = GridArray[face, level, sliceA];
-                meB = GridArray[face, level, sliceB];
+                cellA = GridArray[face, level, sliceA];
+                cellB = GridArray[face, level, sliceB];
                 // Values and clue flags are read first because UnsetNumberClue zeroes numberKey
                 // and destroys the symbol.
-                a = meA.numberKey;
-                b = meB.numberKey;
-                aIsClue = meA.isClue;
-                bIsClue = meB.isClue;
+                a = cellA.numberKey;
+                b = cellB.numberKey;
+                aIsClue = cellA.isClue;
+                bIsClue = cellB.isClue;
                 if (aIsClue) { this.UnsetNumberClue(face, level, sliceA); }
                 if (bIsClue) { this.UnsetNumberClue(face, level, sliceB); }
                 if (bIsClue) { this.SetNumberClue(face, level, sliceA, b); }
@@ -664,8 +664,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridLevels(int levelA, int levelB)
     {
         int face = 0;int slice = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -673,12 +673,12 @@ public partial class GridClass : MonoBehaviour
         {
             for(slice = 1; slice <= n; slice++)
             {
-                meA = GridArray[face, levelA, slice];
-                meB = GridArray[face, levelB, slice];
-                a = meA.numberKey;
-                b = meB.numberKey;
-                aIsClue = meA.isClue;
-                bIsClue = meB.isClue;
+                cellA = GridArray[face, levelA, slice];
+                cellB = GridArray[face, levelB, slice];
+                a = cellA.numberKey;
+                b = cellB.numberKey;
+                aIsClue = cellA.isClue;
+                bIsClue = cellB.isClue;
                 if (aIsClue) { this.UnsetNumberClue(face, levelA, slice); }
                 if (bIsClue) { this.UnsetNumberClue(face, levelB, slice); }
                 if (bIsClue) { this.SetNumberClue(face, levelA, slice, b); }
@@ -695,8 +695,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridFaces(int faceA, int faceB)
     {
         int level = 0;int slice = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -704,12 +704,12 @@ public partial class GridClass : MonoBehaviour
         {
             for(slice = 1; slice <= n; slice++)
             {
-                meA = GridArray[faceA, level, slice];
-                meB = GridArray[faceB, level, slice];
-                a = meA.numberKey;
-                b = meB.numberKey;
-                aIsClue = meA.isClue;
-                bIsClue = meB.isClue;
+                cellA = GridArray[faceA, level, slice];
+                cellB = GridArray[faceB, level, slice];
+                a = cellA.numberKey;
+                b = cellB.numberKey;
+                aIsClue = cellA.isClue;
+                bIsClue = cellB.isClue;
                 if (aIsClue) { this.UnsetNumberClue(faceA, level, slice); }
                 if (bIsClue) { this.UnsetNumberClue(faceB, level, slice); }
                 if (bIsClue) { this.SetNumberClue(faceA, level, slice, b); }
@@ -727,8 +727,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridSliceGroups(int sliceA, int sliceB)
     {
         int x = 0;int face = 0;int level = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -739,12 +739,12 @@ public partial class GridClass : MonoBehaviour
             {
                 for (level = 1; level <= n; level++)
                 {
-                    meA = GridArray[face, level, sliceA + x];
-                    meB = GridArray[face, level, sliceB + x];
-                    a = meA.numberKey;
-                    b = meB.numberKey;
-                    aIsClue = meA.isClue;
-                    bIsClue = meB.isClue;
+                    cellA = GridArray[face, level, sliceA + x];
+                    cellB = GridArray[face, level, sliceB + x];
+                    a = cellA.numberKey;
+                    b = cellB.numberKey;
+                    aIsClue = cellA.isClue;
+                    bIsClue = cellB.isClue;
                     if (aIsClue) { this.UnsetNumberClue(face, level, sliceA + x); }
                     if (bIsClue) { this.UnsetNumberClue(face, level, sliceB + x); }
                     if (bIsClue) { this.SetNumberClue(face, level, sliceA + x, b); }
@@ -759,8 +759,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridLevelGroups(int levelA, int levelB)
     {
         int x = 0;int face = 0;int slice = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -771,12 +771,12 @@ public partial class GridClass : MonoBehaviour
             {
                 for (slice = 1; slice <= n; slice++)
                 {
-                    meA = GridArray[face, levelA + x, slice];
-                    meB = GridArray[face, levelB + x, slice];
-                    a = meA.numberKey;
-                    b = meB.numberKey;
-                    aIsClue = meA.isClue;
-                    bIsClue = meB.isClue;
+                    cellA = GridArray[face, levelA + x, slice];
+                    cellB = GridArray[face, levelB + x, slice];
+                    a = cellA.numberKey;
+                    b = cellB.numberKey;
+                    aIsClue = cellA.isClue;
+                    bIsClue = cellB.isClue;
                     if (aIsClue) { this.UnsetNumberClue(face, levelA + x, slice); }
                     if (bIsClue) { this.UnsetNumberClue(face, levelB + x, slice); }
                     if (bIsClue) { this.SetNumberClue(face, levelA + x, slice, b); }
@@ -791,8 +791,8 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGridFaceGroups(int faceA, int faceB)
     {
         int x = 0;int level = 0;int slice = 0;
-        CubeClass meA = null;
-        CubeClass meB = null;
+        CubeClass cellA = null;
+        CubeClass cellB = null;
         int a = 0;int b = 0;
         bool aIsClue = false ;
         bool bIsClue = false ;
@@ -803,12 +803,12 @@ public partial class GridClass : MonoBehaviour
             {
                 for (slice = 1; slice <= n; slice++)
                 {
-                    meA = GridArray[faceA + x, level, slice];
-                    meB = GridArray[faceB + x, level, slice];
-                    a = meA.numberKey;
-                    b = meB.numberKey;
-                    aIsClue = meA.isClue;
-                    bIsClue = meB.isClue;
+                    cellA = GridArray[faceA + x, level, slice];
+                    cellB = GridArray[faceB + x, level, slice];
+                    a = cellA.numberKey;
+                    b = cellB.numberKey;
+                    aIsClue = cellA.isClue;
+                    bIsClue = cellB.isClue;
                     if (aIsClue) { this.UnsetNumberClue(faceA + x, level, slice); }
                     if (bIsClue) { this.UnsetNumberClue(faceB + x, level, slice); }
                     if (bIsClue) { this.SetNumberClue(faceA + x, level, slice, b); }
@@ -826,11 +826,11 @@ public partial class GridClass : MonoBehaviour
     /// </summary>
     public virtual void SetNumberKey(int face, int level, int slice, int num)
     {
-        CubeClass me = null;
-        me = GridArray[face, level, slice];
-        if (me.isClue) { this.UnsetNumberClue(face, level, slice); }
-        me.numberKey = num;
-        me.isClue = false ;
+        CubeClass cell = null;
+        cell = GridArray[face, level, slice];
+        if (cell.isClue) { this.UnsetNumberClue(face, level, slice); }
+        cell.numberKey = num;
+        cell.isClue = false ;
     }
     /// <summary>
     /// Sets and shows the number in black and marks the cell as a clue. isClueSetting is true only
@@ -838,13 +838,13 @@ public partial class GridClass : MonoBehaviour
     /// </summary>
     public virtual void SetNumberClue(int face, int level, int slice, int num)
     {
-        CubeClass me = null;
+        CubeClass cell = null;
         isClueSetting = true ;
-        me = GridArray[face,level,slice];
-        me.numberKey = num;
-        me.SetNumber(num);
-        me.ColorNumber(Color.black);
-        me.isClue = true ;
+        cell = GridArray[face,level,slice];
+        cell.numberKey = num;
+        cell.SetNumber(num);
+        cell.ColorNumber(Color.black);
+        cell.isClue = true ;
         isClueSetting = false ;
     }
     /// <summary>
@@ -853,13 +853,13 @@ public partial class GridClass : MonoBehaviour
     /// </summary>
     public virtual void UnsetNumberClue(int face, int level, int slice)
     {
-        CubeClass me = null;
+        CubeClass cell = null;
         GameObject symbol = null;
-        me = GridArray[face,level,slice];
-        me.numberKey = 0;
-        me.SetNumber(0);
-        symbol = me.numberSymbol;
+        cell = GridArray[face,level,slice];
+        cell.numberKey = 0;
+        cell.SetNumber(0);
+        symbol = cell.numberSymbol;
         if(symbol) { Destroy(symbol); symbol = null; }
-        me.isClue = false ;
+        cell.isClue = false ;
     }
 }
