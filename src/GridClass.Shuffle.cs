@@ -534,7 +534,6 @@ public partial class GridClass : MonoBehaviour
     public virtual void ShuffleGrid(int times)
     {
         int x = 0;int type = 0;
-        int A = 0;int B = 0;
         ShuffleStep step = null;
         if (debugShuffleGrid) { UnityEngine.Debug.Log("Grid.ShuffleGrid: BEGIN shuffling " + times + " times"); }
         isShuffling = true ;
@@ -548,39 +547,25 @@ public partial class GridClass : MonoBehaviour
                 switch (type)
                 {
                     case 1:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridNumbers(A, B);
+                        this.ShuffleGridNumbers(step.valA, step.valB);
                         break;
                     case 2:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridSlices(A, B);
+                        this.ShuffleGridSlices(step.valA, step.valB);
                         break;
                     case 3:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridLevels(A, B);
+                        this.ShuffleGridLevels(step.valA, step.valB);
                         break;
                     case 4:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridFaces(A, B);
+                        this.ShuffleGridFaces(step.valA, step.valB);
                         break;
                     case 5:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridSliceGroups(A, B);
+                        this.ShuffleGridSliceGroups(step.valA, step.valB);
                         break;
                     case 6:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridLevelGroups(A, B);
+                        this.ShuffleGridLevelGroups(step.valA, step.valB);
                         break;
                     case 7:
-                        A = step.valA;
-                        B = step.valB;
-                        this.ShuffleGridFaceGroups(A, B);
+                        this.ShuffleGridFaceGroups(step.valA, step.valB);
                         break;
                     default:
                         break;
